@@ -1,0 +1,36 @@
+using UnityEngine;
+
+[System.Serializable]
+[RequireComponent(typeof(MeshFilter))]
+[RequireComponent(typeof(MeshRenderer))]
+public class CombineMesh : MonoBehaviour
+{
+    public CombineMesh () {
+    }
+    
+    public virtual void  Start (){
+
+        // This includes the object's own MeshFilter, so its old mesh is merged and the object
+        // itself gets deactivated.
+        MeshFilter[] meshFilters = GetComponentsInChildren<MeshFilter>();
+        CombineInstance[] combine = new CombineInstance[meshFilters.Length];
+
+        for (int i=0; i<meshFilters.Length; i++){
+            combine[i].mesh = meshFilters[i].sharedMesh;
+            // Baking world matrices puts the merged mesh in world space.
+            combine[i].transform = meshFilters[i].transform.localToWorldMatrix;
+            meshFilters[i].gameObject.SetActive(false);
+        }
+        ((MeshFilter) transform.GetComponent (typeof(MeshFilter))).mesh = new Mesh();
+        ((MeshFilter) transform.GetComponent (typeof(MeshFilter))).mesh.CombineMeshes(combine);
+        transform.localPosition = new Vector3 (0,0,0);
+        // Added after the merge so the collider takes the combined shape.
+        gameObject.AddComponent (typeof(MeshCollider));
+        // Undoes the deactivation the loop applied to this object.
+        transform.gameObject.SetActive(true);
+    }
+    
+    
+    public virtual void  Main (){
+    }
+}

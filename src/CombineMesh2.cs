@@ -1,0 +1,33 @@
+using UnityEngine;
+
+[System.Serializable]
+[RequireComponent(typeof(MeshRenderer))]
+[RequireComponent(typeof(MeshFilter))]
+public class CombineMesh2 : MonoBehaviour
+{
+    public CombineMesh2 () {
+    }
+    
+    public virtual void  Start (){
+
+        // This includes the object's own MeshFilter, so its old mesh is merged too.
+        MeshFilter[] meshFilters = GetComponentsInChildren<MeshFilter>();
+        CombineInstance[] combine = new CombineInstance[meshFilters.Length];
+
+        for (int i=0; i<meshFilters.Length; i++){
+            combine[i].mesh = meshFilters[i].sharedMesh;
+            // Baking world matrices puts the merged mesh in world space.
+            combine[i].transform = meshFilters[i].transform.localToWorldMatrix;
+            meshFilters[i].gameObject.SetActive(false);
+        }
+        ((MeshFilter) transform.GetComponent (typeof(MeshFilter))).mesh = new Mesh();
+        ((MeshFilter) transform.GetComponent (typeof(MeshFilter))).mesh.CombineMeshes(combine);
+        transform.localPosition = new Vector3 (0,0,0);
+        // The loop deactivated this object as well, so it is switched back on.
+        transform.gameObject.SetActive(true);
+    }
+    
+    
+    public virtual void  Main (){
+    }
+}

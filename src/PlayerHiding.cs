@@ -1,0 +1,84 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class PlayerHiding :MonoBehaviour
+{
+	public GameObject ManiacMan;
+	public GameObject ManiacMan2;
+	public GameObject ManiacMan3;
+	public GameObject doorButton;
+	public bool playerHiding;
+	public GameObject door;
+	public GameObject soundeffectsHolder;
+	
+	public void Start (){
+	
+	}
+	
+	
+	public void Update(){
+	
+	
+	
+		var ON = true ;
+		
+		// While the player hides and the button reports the door closed, the door is retagged, so
+		// OpenDoors no longer matches "lockerdoorclosed" and won't open it on a tap.
+		if (playerHiding == ON && ((LockerDoorButton)doorButton.GetComponent(typeof(LockerDoorButton))).doorClosed == ON) {
+			
+				 			
+		
+		door.gameObject.tag="lockerDoor";
+		
+		}
+	
+	}
+	
+	
+	
+	
+	
+	//En trigger som checkar om spelaren är gömd
+	public void OnTriggerEnter (Collider other) {
+		if ( other.gameObject.tag == "Player"){
+		
+				((AIfollow) ManiacMan.GetComponent (typeof(AIfollow))).playerHiding = true;
+				((AIfollow2) ManiacMan2.GetComponent (typeof(AIfollow2))).playerHiding = true;
+				((AIfollow3) ManiacMan3.GetComponent (typeof(AIfollow3))).playerHiding = true;
+			
+			doorButton.SetActive (true);
+			
+			playerHiding = true;
+			
+		}
+	}
+	
+	
+	//En trigger som checkar om spelaren INTE är gömd
+	public void OnTriggerExit (Collider other) {
+		if (other.gameObject.tag == "Player"){
+		
+				((AIfollow) ManiacMan.GetComponent (typeof(AIfollow))).playerHiding = false;
+				((AIfollow2) ManiacMan2.GetComponent (typeof(AIfollow2))).playerHiding = false;
+				((AIfollow3) ManiacMan3.GetComponent (typeof(AIfollow3))).playerHiding = false;
+			
+			doorButton.SetActive (false);
+			
+			playerHiding = false;
+			
+				// Leaving restores the tag OpenDoors opens on tap, then plays the close animation
+				// and sound.
+				door.gameObject.tag="lockerdoorclosed";
+				
+				door.animation.Play("LockerDoorClose");
+				
+				((soundEffects) soundeffectsHolder.GetComponent (typeof(soundEffects))).closeLockerDoor();
+		}
+	}
+	
+	
+	
+
+	
+}

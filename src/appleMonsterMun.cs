@@ -1,0 +1,35 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class appleMonsterMun : MonoBehaviour
+{
+	public AudioClip monsterBite;
+	public GameObject monster;
+	
+	public GameObject appleCounter;
+
+	public void Start ()
+	{
+	}
+
+	public void Update ()
+	{
+	}
+
+	public virtual void OnTriggerEnter (Collider other)
+	{
+		bool isTrue = true;
+		// The monster takes one apple per entry, and only while it sees the player and an apple is
+		// held, so the count never drops below zero.
+		if (other.gameObject.tag == "Player" && ((appleMonster) monster.GetComponent(typeof(appleMonster))).seePlayer == isTrue && ((EatApple) appleCounter.GetComponent(typeof(EatApple))).appleCount > 0)
+		{
+			((EatApple) appleCounter.GetComponent(typeof(EatApple))).appleCount = ((EatApple) appleCounter.GetComponent(typeof(EatApple))).appleCount - 1;
+			AudioSource.PlayClipAtPoint(monsterBite, this.transform.position);
+		}
+	}
+
+	public void Main ()
+	{
+	}
+}

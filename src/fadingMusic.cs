@@ -1,0 +1,40 @@
+using UnityEngine;
+
+/// <summary>
+/// Background music is the mirror of the hunting track: it fades out while a hunter sees the player
+/// and returns when none do.
+/// </summary>
+public class fadingMusic : MonoBehaviour {
+	
+	public AudioClip backgroundMusic;
+	public GameObject enemy1;
+	public GameObject enemy2;
+	public GameObject enemy3;
+	public  bool  huntingMusicPlaying;
+
+	// Use this for initialization
+	public virtual void  Start (){
+		GetComponent<AudioSource>().clip = backgroundMusic;
+		GetComponent<AudioSource>().Play();
+	}
+	
+	// Update is called once per frame
+	public virtual void  Update (){
+		var t = true;
+		if((enemy1.GetComponent(typeof(AIfollow)) as AIfollow).seePlayer == false && (enemy2.GetComponent(typeof(AIfollow2)) as AIfollow2).seePlayer == false && (enemy3.GetComponent(typeof(AIfollow3)) as AIfollow3).seePlayer == false){
+			huntingMusicPlaying = false;
+		}
+		else{
+			huntingMusicPlaying = true;
+		}
+		
+		// At these rates the two tracks cross-fade in opposite directions from the same test.
+		if(huntingMusicPlaying == t){
+			GetComponent<AudioSource>().volume = GetComponent<AudioSource>().volume - 0.2f*Time.deltaTime;
+		}
+		
+		if(huntingMusicPlaying == false){
+			GetComponent<AudioSource>().volume = GetComponent<AudioSource>().volume + 1.3f*Time.deltaTime;
+		}
+	}
+}

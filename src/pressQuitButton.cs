@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class pressQuitButton : MonoBehaviour
+{
+	public GameObject soundHolder;
+
+	public void Start ()
+	{
+	}
+
+	public void Update ()
+	{
+		foreach (Touch touch in  Input.touches) 
+		{
+			if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
+			{
+				((knappLjud) soundHolder.GetComponent(typeof(knappLjud))).klickKnapp();
+				Application.Quit();
+			}
+		}
+	}
+
+	public void Main ()
+	{
+	}
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class textInactivate : MonoBehaviour 
+{
+	public bool travelDown;
+	
+	/// <summary>
+	/// Places the text at its fixed start height and starts it sinking.
+	/// </summary>
+	public virtual void Start ()
+	{
+		var tempPosY = -5.085385f;
+		var tempVectorPosY = transform.localPosition;
+		tempVectorPosY.y = tempPosY;
+		transform.localPosition = tempVectorPosY;	
+		travelDown = true;
+	}
+	
+	public virtual void Update()
+	{
+		if(travelDown == true)
+		{
+			// The sink is 0.001 per frame, so its speed depends on frame rate.
+			var tempPosY = transform.localPosition.y -0.001f;
+			var tempVectorPosY = transform.localPosition;
+			tempVectorPosY.y = tempPosY;
+			transform.localPosition = tempVectorPosY;	
+		}
+	}
+	
+	/// <summary>
+	/// It is not started within this class. When run, after 3 seconds it resets the height and
+	/// hides the object.
+	/// </summary>
+	public virtual IEnumerator timer()
+	{
+		yield return new WaitForSeconds (3);
+		var tempPosY = -5.085385f;
+		var tempVectorPosY = transform.localPosition;
+		tempVectorPosY.y = tempPosY;
+		transform.localPosition = tempVectorPosY;	
+		gameObject.SetActive(false);
+	}
+}
