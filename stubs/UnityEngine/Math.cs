@@ -266,8 +266,8 @@ namespace UnityEngine
 			a %= 360f;
 			if (a < 0f)
 				a += 360f;
-			if (a >= 360f)
-				a = 0f;
+			if (a >= 360f || a == 0f)
+				a = 0f; // also turns -0 into 0
 			return a;
 		}
 
