@@ -925,7 +925,7 @@ public class appleMonster : MonoBehaviour
             {
                 maniacSeePlayer = true;
                 breathSoundHolder.GetComponent<maniacBreath>().maniacBreathFast();
-                screamSoundHolder.GetComponent<screaming>().maniacSeePlayer();
+                screamSoundHolder.GetComponent<MainManiacAudioControl>().maniacSeePlayer();
             }
 
             print("FOLLOW PLAYER!!");

@@ -37,12 +37,12 @@ public class randomScareDollPlace : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// After 200 seconds, a new roll from Range(1, 4) can return 1, 2 or 3. Clearing randomOnOff
-	/// lets Update act on the result.
+	/// After 200 seconds, a new roll from Range(1, 3) returns 1 or 2. Clearing randomOnOff lets
+	/// Update act on the result.
 	/// </summary>
 	public virtual IEnumerator NewRandom() {
 		yield return new WaitForSeconds (200);
-		randomNumber = Random.Range (1, 4);
+		randomNumber = Random.Range (1, 3);
 		randomOnOff = false;
 	}
 }
