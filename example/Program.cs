@@ -66,7 +66,7 @@ public class Player
 			Engine.keysDown.Add((KeyCode) Enum.Parse(typeof(KeyCode), w[1]));
 			break;
 		case "set":
-			SceneFile.Set(Member(w), w[3], Value(w[4]));
+			SceneFile.Set(Member(w), w[3], Value(string.Join(" ", w.Skip(4))));
 			break;
 		case "print":
 			object value = SceneFile.Get(Member(w), w[3]);

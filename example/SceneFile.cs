@@ -59,7 +59,13 @@ public static class SceneFile
 		go.tag = Text(o, "tag", "Untagged");
 		go.SetActive(Flag(o, "active", true));
 		if (o.TryGetProperty("parent", out e))
+		{
+			// Local to the parent: a key left out stays at its default, not at the world value.
 			go.transform.parent = Find(e.GetString()).transform;
+			go.transform.localPosition = Vector3.zero;
+			go.transform.localRotation = Quaternion.identity;
+			go.transform.localScale = Vector3.one;
+		}
 		if (o.TryGetProperty("position", out e))
 			go.transform.localPosition = (Vector3) Convert(e, typeof(Vector3));
 		if (o.TryGetProperty("rotation", out e))

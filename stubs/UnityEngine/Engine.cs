@@ -93,23 +93,26 @@ namespace UnityEngine
 				MakePrefab(child.gameObject);
 		}
 
-		internal static void Awaken (GameObject go)
+		/// <summary>Wakes the scripts of an active object and its children; an activation also tells those already awake.</summary>
+		internal static void Awaken (GameObject go, bool activation = false)
 		{
 			if (loading || !go.activeInHierarchy)
 				return;
-			foreach (Component c in go.components.ToList())
+			foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
 			{
-				MonoBehaviour b = c as MonoBehaviour;
-				if (b == null || b.awoken || b.destroyed)
+				if (b.destroyed || (b.awoken && !activation))
 					continue;
-				b.awoken = true;
-				Call(b, "Awake");
-				Call(b, "Main");
+				if (!b.awoken)
+				{
+					b.awoken = true;
+					Call(b, "Awake");
+					Call(b, "Main");
+				}
 				if (b.enabled)
 					Call(b, "OnEnable");
 			}
 			foreach (Transform child in go.transform.children.ToList())
-				Awaken(child.gameObject);
+				Awaken(child.gameObject, activation);
 		}
 
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();

@@ -83,7 +83,7 @@ namespace UnityEngine
 				return;
 			active = value;
 			if (value)
-				Engine.Awaken(this);
+				Engine.Awaken(this, true);
 		}
 
 		public static GameObject Find (string name)
@@ -356,7 +356,7 @@ namespace UnityEngine
 			GameObject copy = new GameObject(parent == null ? source.name + "(Clone)" : source.name);
 			copy.tag = source.tag;
 			copy.layer = source.layer;
-			copy.active = parent == null || source.active;
+			copy.active = source.active;
 			map[source] = copy;
 			Transform t = copy.transform;
 			t.localPosition = source.transform.localPosition;
