@@ -120,7 +120,7 @@ public class EventTests
 	const string trap = """ "tag": "beartrap", "collider": { "trigger": true }, "animations": { "activateTrap": 1 }, "components": { "playerStepBeartrap": { "bearTrap": "snap" } } """;
 
 	[Fact]
-	public void Traps_and_scares_fire_once_when_the_player_steps_in ()
+	public void Traps_ScaresAndTrapsFireOnceWhenThePlayerStepsIn ()
 	{
 		string output = Play(Game($$"""
 			{ "name": "Trap", "position": [0, 0, 10], {{trap}} }, {{Trigger("SpikeTrigger", 20, "triggerSpikPlatta", "spikPlatta=Spikes spikPlattaSound=spikes")}}
@@ -142,7 +142,7 @@ public class EventTests
 	}
 
 	[Fact]
-	public void Disarm_counts_down_while_held_and_starts_over_when_let_go ()
+	public void Traps_DisarmCountsDownWhileHeldAndStartsOverWhenLetGo ()
 	{
 		string output = Play($$"""
 			{ "objects": [ { "name": "Main Camera", "tag": "MainCamera", "position": [0, 1, 0], "components": { "Camera": {} } },
@@ -173,7 +173,7 @@ public class EventTests
 	}
 
 	[Fact]
-	public void A_sprung_bear_trap_comes_back_at_its_spawn_point ()
+	public void Respawn_SprungBearTrapComesBackAtItsSpawnPoint ()
 	{
 		const string count = "print TrapSpot Transform childCount\n";
 		string output = Play(Game($$"""
@@ -187,7 +187,7 @@ public class EventTests
 	}
 
 	[Fact]
-	public void Spawners_wait_100_s_and_spike_plates_10_s_without_doubling ()
+	public void Respawn_SpawnersWait100sAndSpikePlates10sWithoutDoubling ()
 	{
 		const string counts = "print Coins Transform childCount\nprint Plates Transform childCount\n";
 		string output = Play($$"""
@@ -200,7 +200,7 @@ public class EventTests
 	}
 
 	[Fact]
-	public void Random_placement_keeps_redrawing ()
+	public void Respawn_RandomPlacementKeepsRedrawing ()
 	{
 		(string place, string script, int count)[] spots = { ("myntPlace", "randomMyntPlacering", 3), ("bearTrapPlace", "randomBearTrapPlacering", 2),
 			("scareDollPlace", "randomScareDollPlace", 2) };
@@ -228,7 +228,7 @@ public class EventTests
 	}
 
 	[Fact]
-	public void Clock_runs_a_room_event_and_death_saves_the_record ()
+	public void Clock_RunsARoomEventAndDeathSavesTheRecord ()
 	{
 		string output = Play(Game(), $"""
 			frames 305 1
@@ -248,7 +248,7 @@ public class EventTests
 	}
 
 	[Fact]
-	public void Room_event_schedule ()
+	public void Clock_RoomEventSchedule ()
 	{
 		string state = "print Timer timeInHouseCounter numRoom\n" + Show("RecText");
 		const string hunger = "print Timer hungerSystem hungerSpeed\nprint Timer timeInHouseCounter randomOnOff\n";
@@ -265,7 +265,7 @@ public class EventTests
 	}
 
 	[Fact]
-	public void Best_time_compares_hours_first ()
+	public void Clock_BestTimeComparesHoursFirst ()
 	{
 		string die = "set Player healthSystem health 0\nframes 4 1\n" + Show("Record", "BestShown");
 		string output = Play(Game(), "frames 3660 1\n" + die + "print NewH GUIText text\nframes 7 1\n"
@@ -285,7 +285,7 @@ public class EventTests
 	}
 
 	[Fact]
-	public void Rewarded_video_gives_a_gift ()
+	public void Reward_VideoGivesAGift ()
 	{
 		string output = Play(Game("""{ "name": "Ads", "components": { "StartTheApp": {} } }"""), health50 + Tap("280 384") + Show("RewardMenu", "Eat")
 			+ Tap("240 240") + Show("Gift", "RewardMenu", "VideoBox") + "frames 1\nprint Gift randomGift randomNumber\n" + Tap("400 96")
@@ -303,7 +303,7 @@ public class EventTests
 	}
 
 	[Fact]
-	public void Offer_refused_while_any_maniac_sees_the_player ()
+	public void Reward_OfferRefusedWhileAnyManiacSeesThePlayer ()
 	{
 		string commands = health50;
 		foreach (string maniac in new[] { "M1 AIfollow", "M2 AIfollow2", "M3 AIfollow3" })
@@ -315,7 +315,7 @@ public class EventTests
 	}
 
 	[Fact]
-	public void No_ad_shows_the_network_notice_and_No_declines_for_good ()
+	public void Reward_NoAdShowsTheNetworkNoticeAndNoDeclinesForGood ()
 	{
 		string menus = Show("NetMenu", "Yes", "No");
 		string output = Play(Game(), health50 + Tap("280 384") + Tap("240 240") + menus + Tap("400 144") + menus + Tap("560 240")
