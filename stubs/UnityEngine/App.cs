@@ -23,7 +23,7 @@ namespace UnityEngine
 		public TouchPhase phase;
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, Backspace, Tab, Menu, A, D, S, W, UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{

@@ -54,17 +54,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		public bool Play ()
-		{
-			return states.Count > 0 && Play(states.Keys.First());
-		}
-
 		public void CrossFade (string name)
-		{
-			Play(name);
-		}
-
-		public void CrossFade (string name, float fadeLength)
 		{
 			Play(name);
 		}
@@ -174,17 +164,7 @@ namespace UnityEngine
 			Sound(clip);
 		}
 
-		public void PlayOneShot (AudioClip clip, float volumeScale)
-		{
-			Sound(clip);
-		}
-
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position)
-		{
-			Sound(clip);
-		}
-
-		public static void PlayClipAtPoint (AudioClip clip, Vector3 position, float volume)
 		{
 			Sound(clip);
 		}

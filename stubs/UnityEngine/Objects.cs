@@ -29,12 +29,6 @@ namespace UnityEngine
 			return copy;
 		}
 
-		public static Object Instantiate (Object original)
-		{
-			Transform t = original is GameObject ? ((GameObject) original).transform : ((Component) original).transform;
-			return Instantiate(original, t.position, t.rotation);
-		}
-
 		public static void Destroy (Object obj)
 		{
 			if (obj)
@@ -56,14 +50,9 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		public string tag = "Untagged";
-		public int layer;
 		internal bool active = true;
 		internal bool keep;
 		internal readonly List<Component> components = new List<Component>();
-
-		public GameObject () : this("New Game Object")
-		{
-		}
 
 		public GameObject (string name)
 		{
@@ -154,7 +143,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 	}
 
 	public class Component : Object
@@ -177,7 +165,6 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public GUITexture guiTexture { get { return go.guiTexture; } }
 		public GUIText guiText { get { return go.guiText; } }
-		public Camera camera { get { return go.camera; } }
 
 		// Engine components deep-copy what they hold when Instantiate copies them.
 		internal virtual void CopyFrom (Component source)
@@ -218,11 +205,6 @@ namespace UnityEngine
 			return StartCoroutine(routine);
 		}
 
-		public void StopAllCoroutines ()
-		{
-			Engine.coroutines.RemoveAll(c => c.owner == this);
-		}
-
 		public static void print (object message)
 		{
 			Debug.Log(message);
@@ -247,7 +229,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		public Vector3 localPosition;
 		public Quaternion localRotation = Quaternion.identity;
@@ -282,8 +264,6 @@ namespace UnityEngine
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild (int index) { return children[index]; }
-		public IEnumerator GetEnumerator () { return children.ToList().GetEnumerator(); }
 
 		public Vector3 lossyScale
 		{
@@ -307,8 +287,6 @@ namespace UnityEngine
 			get { return rotation.eulerAngles; }
 			set { rotation = Quaternion.Euler(value); }
 		}
-
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Vector3 TransformDirection (Vector3 direction)
 		{
@@ -355,7 +333,6 @@ namespace UnityEngine
 		{
 			GameObject copy = new GameObject(parent == null ? source.name + "(Clone)" : source.name);
 			copy.tag = source.tag;
-			copy.layer = source.layer;
 			copy.active = source.active;
 			map[source] = copy;
 			Transform t = copy.transform;

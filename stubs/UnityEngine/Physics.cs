@@ -165,12 +165,6 @@ namespace UnityEngine
 		{
 			return Raycast(ray.origin, ray.direction, out hitInfo, distance);
 		}
-
-		public static bool Raycast (Vector3 origin, Vector3 direction, float distance)
-		{
-			RaycastHit hit;
-			return Raycast(origin, direction, out hit, distance);
-		}
 	}
 
 	/// <summary>Walks its object straight toward the destination at speed, stopping within stoppingDistance.</summary>
@@ -188,11 +182,6 @@ namespace UnityEngine
 			destination = target;
 			hasPath = true;
 			return true;
-		}
-
-		public void Stop ()
-		{
-			hasPath = false;
 		}
 
 		internal void Move ()
