@@ -39,7 +39,7 @@ public class ManiacTests
 			string k = n == 1 ? "" : n.ToString();
 			return $$"""
 				{ "name": "Maniac{{n}}", "tag": "Maniac", "position": {{at[n - 1]}}, "collider": { "size": [1, 2, 1] }, "animations": { "attack": 1, "Walk": 1, "idle": 1 },
-				  "components": { "NavMeshAgent": {}, "AudioSource": {}, "AIfollow{{k}}": { "animationHolder": "Maniac{{n}}", "yellowRay1": "Ray{{n}}", "yellowRay2": "Ray{{n}}",
+				  "components": { "NavMeshAgent": {}, "Rigidbody": {}, "enemyMoving": {}, "AudioSource": {}, "AIfollow{{k}}": { "animationHolder": "Maniac{{n}}", "yellowRay1": "Ray{{n}}", "yellowRay2": "Ray{{n}}",
 				    "breathSoundHolder": "Breath{{n}}", "screamSoundHolder": "Scream{{n}}", "soundeffectsHolder": "Sfx", "maniacSpeed": 0 } } },
 				{ "name": "Eye{{n}}", "parent": "Maniac{{n}}", "position": [0, 0.5, 0], "components": { "EnemyEye{{k}}": { "seePlayerAlarm": "Maniac{{n}}", "eyeDistance": 10 } } },
 				{ "name": "Ray{{n}}", "parent": "Maniac{{n}}", "position": [0, 0.5, 0] },
@@ -140,20 +140,23 @@ public class ManiacTests
 	public void ManiacPatrolsThenSeesPlayerChasesScreamsAndKnifeCostsTwenty ()
 	{
 		string output = Host.Play(Scene("[0, 1, -40]", Maniacs(), Knife), """
-			set Maniac1 Transform position [0,1,20]
+			set Maniac1 Transform position [0,0,20]
 			set Maniac1 AIfollow maniacSpeed 3.6
 			frames 10 0.1
 			print Maniac1 AIfollow seePlayer
 			print Maniac1 AIfollow target
 			print Maniac1 Transform position
+			print Maniac1 enemyMoving maniacMoving
 			frames 50 0.1
 			print Maniac1 AIfollow seePlayer
 			print Maniac1 AIfollow target
 			print Player healthSystem health
 			print Blood GUITexture color
+			print Maniac1 enemyMoving maniacMoving
 			""");
 		string[] printed = Printed(output);
-		Assert.Equal(new[] { "False", "(0.0, 1.0, 16.4)", "True", "Player", "80", "RGBA(0.500, 0.500, 0.500, 0.500)" }, printed.Where((v, i) => i != 1));
+		// It walks on its floor (y 0) toward waypoints and a player higher up, and stands once in attack range.
+		Assert.Equal(new[] { "False", "(0.0, 0.0, 16.4)", "True", "True", "Player", "80", "RGBA(0.500, 0.500, 0.500, 0.500)", "False" }, printed.Where((v, i) => i != 1));
 		Assert.StartsWith("Nav", printed[1]);
 		Assert.Equal(new[] { "sound breathFast", "sound scream", "sound knifeHit", "anim Maniac1 attack" }, Lines(output, "sound breathFast", "sound scream", "sound knife", "anim Maniac1 attack"));
 		Assert.DoesNotContain("exception", output);

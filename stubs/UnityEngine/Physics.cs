@@ -104,16 +104,19 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		bool recorded;
+		bool moved;
 		Vector3 last;
 
-		/// <summary>True while the object hasn't moved since the last frame.</summary>
+		/// <summary>True once the object stood still for the whole of the last frame.</summary>
 		public bool IsSleeping ()
 		{
-			return !recorded || transform.position == last;
+			return !moved;
 		}
 
+		/// <summary>At the end of each frame, after scripts and agents have moved their objects.</summary>
 		internal void Record ()
 		{
+			moved = recorded && transform.position != last;
 			recorded = true;
 			last = transform.position;
 		}
@@ -167,7 +170,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Walks its object straight toward the destination at speed, stopping within stoppingDistance.</summary>
+	/// <summary>Walks its object straight toward the destination at speed on its own floor (x and z only), stopping within stoppingDistance.</summary>
 	public class NavMeshAgent : Behaviour
 	{
 		public float speed = 3.5f;
@@ -190,6 +193,7 @@ namespace UnityEngine
 			if (!enabled || !hasPath || Time.deltaTime <= 0)
 				return;
 			Vector3 to = destination - transform.position;
+			to.y = 0;
 			float step = Mathf.Min(speed * Time.deltaTime, to.magnitude - stoppingDistance);
 			if (step <= 0.0001f)
 				return;
