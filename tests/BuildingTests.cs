@@ -319,5 +319,12 @@ public class BuildingTests
 		Assert.NotNull(Engine.Named("Wall").GetComponent<MeshCollider>());
 		Assert.Null(Engine.Named("Floor").GetComponent<MeshCollider>());
 		Assert.DoesNotContain("exception", output);
+		// The collider takes the combined shape: a flight of stairs at z 4.25 to 5.75 is underfoot only once walked onto.
+		string walk = Host.Play(Walker(Floor("Concrete", 0), """
+			{ "name": "Flight", "tag": "Stairs", "components": { "CombineMesh": {} } },
+			{ "name": "Step", "parent": "Flight", "position": [0, -0.45, 5], "scale": [4, 1, 1.5], "components": { "MeshFilter": { "sharedMesh": "Box" } } }
+			"""), Stick + "touch 100 148 Moved\nframes 25\nprint Player Footsteps stairsWalk\ntouch 100 148 Moved\nframes 25\nprint Player Footsteps stairsWalk\n");
+		Assert.Equal(1, Count(walk, "Player Footsteps stairsWalk = False"));
+		Assert.Equal("True", Host.Value(walk, "Player Footsteps stairsWalk"));
 	}
 }

@@ -96,6 +96,8 @@ namespace UnityEngine
 		public Component AddComponent (Type type)
 		{
 			Component c = AddComponentQuiet(type);
+			if (c is MeshCollider)
+				((MeshCollider) c).Fit();
 			Engine.Awaken(this);
 			return c;
 		}

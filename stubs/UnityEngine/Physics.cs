@@ -70,6 +70,18 @@ namespace UnityEngine
 
 	public class MeshCollider : Collider
 	{
+		/// <summary>Takes the box that bounds the vertices of the object's mesh, in the object's own space.</summary>
+		internal void Fit ()
+		{
+			MeshFilter filter = GetComponent<MeshFilter>();
+			if (filter == null || filter.sharedMesh == null || filter.sharedMesh.vertexCount == 0)
+				return;
+			Vector3[] v = filter.sharedMesh.vertices;
+			Vector3 min = new Vector3(v.Min(p => p.x), v.Min(p => p.y), v.Min(p => p.z));
+			Vector3 max = new Vector3(v.Max(p => p.x), v.Max(p => p.y), v.Max(p => p.z));
+			size = max - min;
+			center = (min + max) / 2;
+		}
 	}
 
 	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
