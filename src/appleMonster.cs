@@ -871,6 +871,7 @@ public class appleMonster : MonoBehaviour
         target = GameObject.Find("NavMonsterRest").transform;
 
         navComponent.speed = 3.6f;
+        navComponent.stoppingDistance = 0;
 
         animationHolder.animation.CrossFade("Walk");
         animationHolder.animation["Walk"].speed = 1.0f;

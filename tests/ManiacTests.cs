@@ -96,12 +96,6 @@ public class ManiacTests
 		return Printed(output).Select(v => float.TryParse(v, out float f) ? System.Math.Round(f, 2).ToString() : v).ToArray();
 	}
 
-	/// <summary>The z of the position printed last for "OBJECT Transform position".</summary>
-	static float Z (string output, string name)
-	{
-		return float.Parse(Host.Value(output, name + " Transform position").Trim('(', ')').Split(", ")[2]);
-	}
-
 	[Fact]
 	public void HidingInLockerTellsManiacsAndDoorButtonClosesAndOpensIt ()
 	{
@@ -291,9 +285,9 @@ public class ManiacTests
 			print MonsterEye GameObject activeSelf
 			print Monster Transform position
 			""");
-		Assert.Equal(new[] { "False", "(0.0, 1.0, 8.0)", "0", "False", "False" }, Printed(output).Take(5));
-		// It walks back from where it bit (z 4.4); it stops 2.3 short of the rest point (see the report), so where exactly is left out.
-		Assert.InRange(Z(output, "Monster"), 5, 8);
+		// It walks back from where it bit (z 4.4) all the way to the rest point and rests there.
+		Assert.Equal(new[] { "False", "(0.0, 1.0, 8.0)", "0", "False", "False", "(0.0, 1.0, 8.0)" }, Printed(output));
+		Assert.Equal("anim Monster rest", Lines(output, "anim Monster").Last());
 		Assert.Equal(new[] { "sound breathFast", "sound scream", "sound bite", "sound breathSlow" }, Lines(output, "sound").Skip(1));
 		Assert.DoesNotContain("exception", output);
 	}
