@@ -1002,7 +1002,7 @@ public class appleMonster : MonoBehaviour
                     animationHolder.animation["attack"].speed = 0.6f;
                     animationHolder.animation.CrossFade("attack");
 
-                    yield return animationHolder.animation.PlayQueued("attack");
+                    yield return new WaitForSeconds(animationHolder.animation["attack"].length / animationHolder.animation["attack"].speed);
 
                     audio.Stop();
 

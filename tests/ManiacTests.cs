@@ -326,6 +326,24 @@ public class ManiacTests
 	}
 
 	[Fact]
+	public void AppleMonsterHitsOnlyOnceItsAttackClipHasPlayed ()
+	{
+		// It starts its attack in frame 16; the clip (1 s at speed 0.6) takes 17 frames of 0.1 s.
+		string output = Host.Play(Scene("[0, 1, 8]", Monster), """
+			set Apples EatApple appleCount 3
+			frames 16 0.1
+			print Monster appleMonster startHittingPlayer
+			frames 16 0.1
+			print Monster appleMonster startHittingPlayer
+			frames 1 0.1
+			print Monster appleMonster startHittingPlayer
+			""");
+		Assert.Equal(new[] { "False", "False", "True" }, Printed(output));
+		Assert.Equal("Attack Player", Lines(output, "Attack Player", "Monster appleMonster")[0]);
+		Assert.DoesNotContain("exception", output);
+	}
+
+	[Fact]
 	public void HuntingMusicRisesWhileManiacSeesPlayerFallsBackAndBackKeyPausesAllSound ()
 	{
 		string enemies = "\"enemy1\": \"Maniac1\", \"enemy2\": \"Maniac2\", \"enemy3\": \"Maniac3\"";
