@@ -23,9 +23,10 @@ public class disarmAtrap : MonoBehaviour {
 	public virtual void  Update (){
 		var t = true;
 		RaycastHit hit;
+		disarming = false;
 			
 		// Every touch is checked, so a still finger on the door keeps disarming while any touch
-		// that ends resets progress.
+		// that ends resets progress; a touch that moves or looks at nothing only pauses it.
 		for (var i = 0;  i < Input.touchCount;  i++) {
 			if (Input.GetTouch(i).phase == TouchPhase.Stationary) {
 				var ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);

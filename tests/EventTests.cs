@@ -142,7 +142,7 @@ public class EventTests
 	}
 
 	[Fact]
-	public void Traps_DisarmCountsDownWhileHeldAndStartsOverWhenLetGo ()
+	public void Traps_DisarmCountsDownOnlyWhileHeldStillAndStartsOverWhenLetGo ()
 	{
 		string output = Play($$"""
 			{ "objects": [ { "name": "Main Camera", "tag": "MainCamera", "position": [0, 1, 0], "components": { "Camera": {} } },
@@ -154,6 +154,8 @@ public class EventTests
 			set Disarm disarmAtrap disarmPercent 100
 			touch 400 240 Stationary
 			frames 100
+			touch 420 240 Moved
+			frames 20
 			print Disarm disarmAtrap disarmPercent
 			{Show("Label")}touch 400 240 Ended
 			frames 1
