@@ -15,7 +15,7 @@ public class newTimeInHouse : MonoBehaviour {
 	}
 	//Update is called once per frame
 	public virtual void Update (){
-		// This copies the reference, so both fields point to the same GUIText.
-		newTimeEnd = newTime; 
+		// The end text shows what the new time text shows.
+		newTimeEnd.text = newTime.text; 
 	}
 }

@@ -36,6 +36,7 @@ public class EventTests
 				+ "playerTimeText=BestShown bestTimeText=BestShown NewRecordText=Record bestTimeHours=BestH bestTimeHoursOb=BestH bestTimeMinutes=BestM "
 				+ "bestTimeMinutesOb=BestM bestTimeSeconds=BestS bestTimeSecondsOb=BestS newTimeHours=NewH newTimeHoursOB=NewH newTimeMinutes=NewM newTimeSeconds=NewS")}} } },
 			{ "name": "ScreenL", "components": { "MeshRenderer": {} } }, { "name": "ScreenR", "components": { "MeshRenderer": {} } },
+			{ "name": "NewEnd", "components": { "GUIText": {}, {{C("newTimeInHouse", "newTime=NewM newTimeEnd=NewEnd")}} } },
 			{ "name": "RecText", "active": false }, { "name": "Record", "active": false }, { "name": "BestShown", "active": false },
 			{{points}}{{Texts(true, "ClockS", "ClockM", "NewM", "NewS")}}{{Texts(false, "Hours", "BestH", "BestM", "BestS", "NewH")}}
 			""";
@@ -239,6 +240,8 @@ public class EventTests
 			{Show("RecText")}set Player healthSystem health 0
 			frames 4 1
 			{Show("Record")}print NewM GUIText text
+			frames 1 1
+			print NewEnd GUIText text
 			""");
 		Assert.Equal("05", Host.Value(output, "ClockM GUIText text"));
 		Assert.Equal(":05", Host.Value(output, "ClockS GUIText text"));
@@ -246,6 +249,7 @@ public class EventTests
 		AssertSpawnedInShownRoom();
 		Assert.Equal("True", Shown(output, "Record")[0]);
 		Assert.Equal("05", Host.Value(output, "NewM GUIText text"));
+		Assert.Equal("05", Host.Value(output, "NewEnd GUIText text"));
 		Assert.Equal(5, PlayerPrefs.GetInt("saveMinutes"));
 	}
 
