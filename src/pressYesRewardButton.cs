@@ -28,7 +28,7 @@ public class pressYesRewardButton : MonoBehaviour {
 				if(Heyzap.HZIncentivizedAd.IsAvailable()){
 					HZIncentivizedAd.Show();
 				   // The offer is closed as soon as the ad starts; the gift is granted only by the
-				   // listener in Main.
+				   // listener set in Start.
 				   rewardMenu.SetActive(false);
 				   ((healthSystem)(object)player.GetComponent(typeof(healthSystem))).noMoreReward = true;
 				   this.videoBox.SetActive(false);
@@ -46,7 +46,7 @@ public class pressYesRewardButton : MonoBehaviour {
 	}
 	
 	
-	public virtual void  Main (){
+	public virtual void  Start (){
         // The gift menu opens only when the ad reports a completed view, not on skip or failure.
         HZIncentivizedAd.SetDisplayListener(delegate(string adState, string adTag) {
             if( adState.Equals("incentivized_result_complete") ) {

@@ -106,7 +106,6 @@ namespace UnityEngine
 				{
 					b.awoken = true;
 					Call(b, "Awake");
-					Call(b, "Main");
 				}
 				if (b.enabled)
 					Call(b, "OnEnable");
