@@ -859,6 +859,8 @@ public class appleMonster : MonoBehaviour
 
         yield return new WaitForSeconds(3);
 
+        // Apples came back during the wait, so the hunt goes on.
+        if (startWalking) yield break;
 
         robotEyes.SetActive(false);
         seePlayer = false;

@@ -43,7 +43,7 @@ public class videoBox : MonoBehaviour
 			tempVectorPosX.x = tempPosX;
 			transform.localPosition = tempVectorPosX;
 
-			transform.localScale = transform.localScale - new Vector3(0.003f, 0.008f, 1);
+			transform.localScale = transform.localScale - new Vector3(0.003f, 0.008f, 0);
 		}
 
 		// Once it is past x 0.35 and y 0.8, it is snapped to exactly (0.35, 0.8) at scale (0.11,
