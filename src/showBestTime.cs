@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -17,11 +16,11 @@ public class showBestTime : MonoBehaviour
 		if (PlayerPrefs.GetInt("saveHours") > 0)
 		{
 			newTimeHoursOB.SetActive(true);
-			newTimeHours.text = PlayerPrefs.GetInt("saveHours").ToString(RuntimeServices.op_Addition("00", "h"));
+			newTimeHours.text = PlayerPrefs.GetInt("saveHours").ToString("00" + "h");
 		}
 		
 		// Two-digit padding: 7 minutes shows as "07:" and 5 hours as "05h".
-		newTimeMinutes.text = PlayerPrefs.GetInt("saveMinutes").ToString(RuntimeServices.op_Addition("00", ":"));
+		newTimeMinutes.text = PlayerPrefs.GetInt("saveMinutes").ToString("00" + ":");
 		newTimeSeconds.text = PlayerPrefs.GetInt("saveSeconds").ToString("00");
 	}
 
