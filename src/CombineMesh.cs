@@ -21,8 +21,8 @@ public class CombineMesh : MonoBehaviour
             combine[i].transform = meshFilters[i].transform.localToWorldMatrix;
             meshFilters[i].gameObject.SetActive(false);
         }
-        ((MeshFilter) transform.GetComponent (typeof(MeshFilter))).mesh = new Mesh();
-        ((MeshFilter) transform.GetComponent (typeof(MeshFilter))).mesh.CombineMeshes(combine);
+        transform.GetComponent<MeshFilter>().mesh = new Mesh();
+        transform.GetComponent<MeshFilter>().mesh.CombineMeshes(combine);
         transform.localPosition = new Vector3 (0,0,0);
         // Added after the merge so the collider takes the combined shape.
         gameObject.AddComponent (typeof(MeshCollider));

@@ -20,8 +20,8 @@ public class CombineMesh2 : MonoBehaviour
             combine[i].transform = meshFilters[i].transform.localToWorldMatrix;
             meshFilters[i].gameObject.SetActive(false);
         }
-        ((MeshFilter) transform.GetComponent (typeof(MeshFilter))).mesh = new Mesh();
-        ((MeshFilter) transform.GetComponent (typeof(MeshFilter))).mesh.CombineMeshes(combine);
+        transform.GetComponent<MeshFilter>().mesh = new Mesh();
+        transform.GetComponent<MeshFilter>().mesh.CombineMeshes(combine);
         transform.localPosition = new Vector3 (0,0,0);
         // The loop deactivated this object as well, so it is switched back on.
         transform.gameObject.SetActive(true);

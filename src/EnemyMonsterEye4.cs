@@ -34,7 +34,7 @@ public class EnemyMonsterEye4 : MonoBehaviour
 		{
 			if (hitInfo.collider.gameObject.tag == "Player")
 			{
-				((appleMonster)seePlayerAlarm.GetComponent(typeof(appleMonster))).seePlayer = true;
+				seePlayerAlarm.GetComponent<appleMonster>().seePlayer = true;
 				seePlayerTemp = true;
 				// Each sighting restarts a 10 second window; when seePlayerTemp is set, the timer
 				// counts down and then both reset.

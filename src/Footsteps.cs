@@ -26,7 +26,7 @@ public class Footsteps : MonoBehaviour
 	/// </summary>
 	public virtual void Start ()
 	{
-		AudioSource source = (AudioSource) this.GetComponent(typeof(AudioSource));
+		AudioSource source = this.GetComponent<AudioSource>();
 		source.clip = footstepConcrete;
 	}
 

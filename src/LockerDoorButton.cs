@@ -24,7 +24,7 @@ public class LockerDoorButton : MonoBehaviour
 				{
 					lockerDoor.animation.Play("LockerDoorClose");
 					doorClosed = true;
-					((soundEffects) soundeffectsHolder.GetComponent(typeof(soundEffects))).closeLockerDoor();
+					soundeffectsHolder.GetComponent<soundEffects>().closeLockerDoor();
 				}
 				else
 				{
@@ -32,7 +32,7 @@ public class LockerDoorButton : MonoBehaviour
 					{
 						lockerDoor.animation.Play("LockerDoorOpen");
 						doorClosed = false;
-						((soundEffects) soundeffectsHolder.GetComponent(typeof(soundEffects))).openLockerDoor();
+						soundeffectsHolder.GetComponent<soundEffects>().openLockerDoor();
 					}
 				}
 			}

@@ -19,12 +19,12 @@ public class ManiacArmSmash : MonoBehaviour
 		{
 			if (other.gameObject.tag == "innerdoorHClosed")
 			{
-				((OpenCloseDoor)other.gameObject.GetComponent(typeof(OpenCloseDoor))).doorHealth = ((OpenCloseDoor)other.gameObject.GetComponent(typeof(OpenCloseDoor))).doorHealth - 20;
+				other.gameObject.GetComponent<OpenCloseDoor>().doorHealth = other.gameObject.GetComponent<OpenCloseDoor>().doorHealth - 20;
 				AudioSource.PlayClipAtPoint(smashSound, transform.position);
 			}
 			else if (other.gameObject.tag == "innerdoorVClosed")
 			{
-				((OpenCloseDoorV)other.gameObject.GetComponent(typeof(OpenCloseDoorV))).doorHealth = ((OpenCloseDoorV)other.gameObject.GetComponent(typeof(OpenCloseDoorV))).doorHealth - 20;
+				other.gameObject.GetComponent<OpenCloseDoorV>().doorHealth = other.gameObject.GetComponent<OpenCloseDoorV>().doorHealth - 20;
 				AudioSource.PlayClipAtPoint(smashSound, transform.position);
 			}
 		}

@@ -37,15 +37,15 @@ public class ManiacHissDoortrigger : MonoBehaviour
 	{
 		if (other.gameObject.tag == "Maniac")
 		{
-			((AIfollow)Maniac.GetComponent(typeof(AIfollow))).seePlayer = false;
-			((AIfollow)Maniac.GetComponent(typeof(AIfollow))).audio.Stop();
-			((maniacBreath)breathHolder1.GetComponent(typeof(maniacBreath))).maniacBreathSlow();
-			((AIfollow2)Maniac2.GetComponent(typeof(AIfollow2))).seePlayer = false;
-			((AIfollow2)Maniac2.GetComponent(typeof(AIfollow2))).audio.Stop();
-			((maniacBreath)breathHolder2.GetComponent(typeof(maniacBreath))).maniacBreathSlow();
-			((AIfollow3)Maniac3.GetComponent(typeof(AIfollow3))).seePlayer = false;
-			((AIfollow3)Maniac3.GetComponent(typeof(AIfollow3))).audio.Stop();
-			((maniacBreath)breathHolder3.GetComponent(typeof(maniacBreath))).maniacBreathSlow();
+			Maniac.GetComponent<AIfollow>().seePlayer = false;
+			Maniac.GetComponent<AIfollow>().audio.Stop();
+			breathHolder1.GetComponent<maniacBreath>().maniacBreathSlow();
+			Maniac2.GetComponent<AIfollow2>().seePlayer = false;
+			Maniac2.GetComponent<AIfollow2>().audio.Stop();
+			breathHolder2.GetComponent<maniacBreath>().maniacBreathSlow();
+			Maniac3.GetComponent<AIfollow3>().seePlayer = false;
+			Maniac3.GetComponent<AIfollow3>().audio.Stop();
+			breathHolder3.GetComponent<maniacBreath>().maniacBreathSlow();
 			// Eyes are hidden here and reshown by goAway after 15 seconds, or sooner when a maniac
 			// leaves the trigger.
 			StartCoroutine(goAway());
@@ -74,9 +74,9 @@ public class ManiacHissDoortrigger : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator goAway()
 	{
-		StartCoroutine(((AIfollow)Maniac.GetComponent(typeof(AIfollow))).randomNavAfterAttack());
-		StartCoroutine(((AIfollow2)Maniac2.GetComponent(typeof(AIfollow2))).randomNavAfterAttack());
-		StartCoroutine(((AIfollow3)Maniac3.GetComponent(typeof(AIfollow3))).randomNavAfterAttack());
+		StartCoroutine(Maniac.GetComponent<AIfollow>().randomNavAfterAttack());
+		StartCoroutine(Maniac2.GetComponent<AIfollow2>().randomNavAfterAttack());
+		StartCoroutine(Maniac3.GetComponent<AIfollow3>().randomNavAfterAttack());
 		yield return new WaitForSeconds(15f);
 		ManiacEyes.SetActive(true);
 		Maniac2Eyes.SetActive(true);

@@ -113,7 +113,7 @@ public class OpenDoors : MonoBehaviour
 						// Elevator doors react only on the floor where Hisskontroll reports the
 						// car. GetComponent runs on every tap, and a missing component throws a
 						// NullReferenceException.
-						if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissBF == playerPosHiss ) {
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissBF == playerPosHiss ) {
 							
 							AudioSource.PlayClipAtPoint (hissDoorOpen, transform.transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorOpen");
@@ -122,7 +122,7 @@ public class OpenDoors : MonoBehaviour
 					}
 					//HISSDÖRR1  -	Bottenvåningen
 					else if (hit.collider.gameObject.tag ==  "hissdoorBFopen"){
-						if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissBF == playerPosHiss ) {
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissBF == playerPosHiss ) {
 							AudioSource.PlayClipAtPoint (hissDoorClose, transform.transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorClose");
 						}
@@ -130,7 +130,7 @@ public class OpenDoors : MonoBehaviour
 					
 					//HISSDÖRR2  -	Plan 1
 					else if (hit.collider.gameObject.tag ==  "hissdoorFL1closed"){
-						if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissPL1 == playerPosHiss ) {
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 == playerPosHiss ) {
 							
 							AudioSource.PlayClipAtPoint (hissDoorOpen, transform.transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorOpen");
@@ -139,14 +139,14 @@ public class OpenDoors : MonoBehaviour
 					}
 					//HISSDÖRR2  -	Plan 1
 					else if (hit.collider.gameObject.tag ==  "hissdoorFL1open"){
-						if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissPL1 == playerPosHiss ) {
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 == playerPosHiss ) {
 							AudioSource.PlayClipAtPoint (hissDoorClose, transform.transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorClose");
 						}
 					}
 					//HISSDÖRR3  -	Plan 2
 					else if (hit.collider.gameObject.tag ==  "hissdoorFL2closed"){
-						if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissPL2 == playerPosHiss ) {
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 == playerPosHiss ) {
 							
 							AudioSource.PlayClipAtPoint (hissDoorOpen, transform.transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorOpen");
@@ -155,7 +155,7 @@ public class OpenDoors : MonoBehaviour
 					}
 					//HISSDÖRR3  -	Plan 2
 					else if (hit.collider.gameObject.tag ==  "hissdoorFL2open"){
-						if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissPL2 == playerPosHiss ) {
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 == playerPosHiss ) {
 							AudioSource.PlayClipAtPoint (hissDoorClose, transform.transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorClose");
 						}
@@ -170,7 +170,7 @@ public class OpenDoors : MonoBehaviour
 						
 						// Button lights change only once hissOK is true, but the click sound plays
 						// either way. Green marks the floor the car was last sent to.
-						if ( ( (HissDoorTrigger) hissDoorTrigger.GetComponent (typeof (HissDoorTrigger))).hissOK == playerPosHiss ){
+						if ( hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss ){
 							hissKnappBV.renderer.material.color = Color.green;
 							hissKnappPL1.renderer.material.color = Color.red;
 							hissKnappPL2.renderer.material.color = Color.red;
@@ -182,8 +182,8 @@ public class OpenDoors : MonoBehaviour
 						// On the car's own floor the button only opens that floor's door, and
 						// skips it if doorOpen is already set. From another floor it plays a
 						// travel animation, and a coroutine opens the door later.
-						if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissBF == playerPosHiss ) {
-							if  (( (HissDoorTrigger)hissDoorTrigger.GetComponent (typeof(HissDoorTrigger))).hissOK == playerPosHiss && !((OpenClosehissBF )hissDoorBF.GetComponent (typeof(OpenClosehissBF))).doorOpen ){
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissBF == playerPosHiss ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss && !hissDoorBF.GetComponent<OpenClosehissBF>().doorOpen ){
 								
 								hissDoorBF.animation.Play("HissDoorOpen");
 								
@@ -193,8 +193,8 @@ public class OpenDoors : MonoBehaviour
 							
 						}
 						
-						else if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissPL1 == playerPosHiss ) {
-							if  (( (HissDoorTrigger)hissDoorTrigger.GetComponent (typeof(HissDoorTrigger))).hissOK == playerPosHiss){
+						else if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 == playerPosHiss ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss){
 								
 								// One floor down, so the door opens after 7 s. From PL2 the car
 								// travels two floors and waits 14 s. Nothing here blocks a second
@@ -209,8 +209,8 @@ public class OpenDoors : MonoBehaviour
 						}
 						
 						
-						else if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissPL2 == playerPosHiss ) {
-							if  (( (HissDoorTrigger)hissDoorTrigger.GetComponent (typeof(HissDoorTrigger))).hissOK == playerPosHiss) {
+						else if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 == playerPosHiss ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss) {
 								
 								hiss.animation.Play("HissNerPL2tillBV");
 								
@@ -229,7 +229,7 @@ public class OpenDoors : MonoBehaviour
 						
 						
 						
-						if ( ( (HissDoorTrigger) hissDoorTrigger.GetComponent (typeof (HissDoorTrigger))).hissOK == playerPosHiss ){
+						if ( hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss ){
 							hissKnappBV.renderer.material.color = Color.red;
 							hissKnappPL1.renderer.material.color = Color.green;
 							hissKnappPL2.renderer.material.color = Color.red;
@@ -238,8 +238,8 @@ public class OpenDoors : MonoBehaviour
 						AudioSource.PlayClipAtPoint (hissButton, transform.transform.position);
 						
 						
-						if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissPL1 == playerPosHiss ) {
-							if  (( (HissDoorTrigger)hissDoorTrigger.GetComponent (typeof(HissDoorTrigger))).hissOK == playerPosHiss && !((OpenCloseHissFL1 )hissDoorPL1.GetComponent (typeof(OpenCloseHissFL1))).doorOpen ){
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 == playerPosHiss ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss && !hissDoorPL1.GetComponent<OpenCloseHissFL1>().doorOpen ){
 								
 								hissDoorPL1.animation.Play("HissDoorOpen");
 								
@@ -248,8 +248,8 @@ public class OpenDoors : MonoBehaviour
 							
 						}
 						
-						else if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissBF == playerPosHiss ) {
-							if  (( (HissDoorTrigger)hissDoorTrigger.GetComponent (typeof(HissDoorTrigger))).hissOK == playerPosHiss){
+						else if ( hissKontroll.GetComponent<Hisskontroll>().HissBF == playerPosHiss ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss){
 								
 								hiss.animation.Play("HissUppPL1");
 								
@@ -262,8 +262,8 @@ public class OpenDoors : MonoBehaviour
 						}
 						
 						
-						else if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissPL2 == playerPosHiss ) {
-							if  (( (HissDoorTrigger)hissDoorTrigger.GetComponent (typeof(HissDoorTrigger))).hissOK == playerPosHiss) {
+						else if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 == playerPosHiss ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss) {
 								
 								hiss.animation.Play("HissNerPL1");
 								
@@ -280,7 +280,7 @@ public class OpenDoors : MonoBehaviour
 						
 						
 						
-						if ( ( (HissDoorTrigger) hissDoorTrigger.GetComponent (typeof (HissDoorTrigger))).hissOK == playerPosHiss ){
+						if ( hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss ){
 							hissKnappBV.renderer.material.color = Color.red;
 							hissKnappPL1.renderer.material.color = Color.red;
 							hissKnappPL2.renderer.material.color = Color.green;
@@ -289,8 +289,8 @@ public class OpenDoors : MonoBehaviour
 						AudioSource.PlayClipAtPoint (hissButton, transform.transform.position);
 						
 						
-						if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissPL2 == playerPosHiss ) {
-							if  (( (HissDoorTrigger)hissDoorTrigger.GetComponent (typeof(HissDoorTrigger))).hissOK == playerPosHiss && !((OpenCloseHissFL2 )hissDoorPL2.GetComponent (typeof(OpenCloseHissFL2))).doorOpen ){
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 == playerPosHiss ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss && !hissDoorPL2.GetComponent<OpenCloseHissFL2>().doorOpen ){
 								
 								hissDoorPL2.animation.Play("HissDoorOpen");
 								
@@ -299,8 +299,8 @@ public class OpenDoors : MonoBehaviour
 							
 						}
 						
-						else if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissPL1 == playerPosHiss ) {
-							if  (( (HissDoorTrigger)hissDoorTrigger.GetComponent (typeof(HissDoorTrigger))).hissOK == playerPosHiss){
+						else if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 == playerPosHiss ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss){
 								
 								hiss.animation.Play("HissUppPL2");
 								
@@ -311,8 +311,8 @@ public class OpenDoors : MonoBehaviour
 						}
 						
 						
-						else if ( ( (Hisskontroll) hissKontroll.GetComponent (typeof (Hisskontroll))).HissBF == playerPosHiss ) {
-							if  (( (HissDoorTrigger)hissDoorTrigger.GetComponent (typeof(HissDoorTrigger))).hissOK == playerPosHiss) {
+						else if ( hissKontroll.GetComponent<Hisskontroll>().HissBF == playerPosHiss ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss) {
 								
 								hiss.animation.Play("HissUppBVtillPL2");
 								
@@ -340,7 +340,7 @@ public class OpenDoors : MonoBehaviour
 		// player walks through.
 		hissDoorBF.animation.Play("HissDoorOpen");
 		
-		((openHissDoor) hissDoorBV.GetComponent (typeof(openHissDoor))).hissDoorLjud();
+		hissDoorBV.GetComponent<openHissDoor>().hissDoorLjud();
 	
 	}
 	
@@ -351,7 +351,7 @@ public class OpenDoors : MonoBehaviour
 		yield return new WaitForSeconds (14);
 		hissDoorBF.animation.Play("HissDoorOpen");
 		
-		((openHissDoor) hissDoorBV.GetComponent (typeof(openHissDoor))).hissDoorLjud();
+		hissDoorBV.GetComponent<openHissDoor>().hissDoorLjud();
 	
 	}
 	
@@ -361,7 +361,7 @@ public class OpenDoors : MonoBehaviour
 		yield return new WaitForSeconds (7);
 		hissDoorPL1.animation.Play("HissDoorOpen");
 		
-		((openHissDoor) hissDoorV1.GetComponent (typeof(openHissDoor))).hissDoorLjud();
+		hissDoorV1.GetComponent<openHissDoor>().hissDoorLjud();
 	
 	}
 	
@@ -371,7 +371,7 @@ public class OpenDoors : MonoBehaviour
 		yield return new WaitForSeconds (7);
 		hissDoorPL2.animation.Play("HissDoorOpen");
 		
-		((openHissDoor) hissDoorV2.GetComponent (typeof(openHissDoor))).hissDoorLjud();
+		hissDoorV2.GetComponent<openHissDoor>().hissDoorLjud();
 	
 	}	
 	
@@ -381,7 +381,7 @@ public class OpenDoors : MonoBehaviour
 		yield return new WaitForSeconds (14);
 		hissDoorPL2.animation.Play("HissDoorOpen");
 		
-		((openHissDoor) hissDoorV2.GetComponent (typeof(openHissDoor))).hissDoorLjud();
+		hissDoorV2.GetComponent<openHissDoor>().hissDoorLjud();
 	
 	}	
 	

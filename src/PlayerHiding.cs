@@ -25,7 +25,7 @@ public class PlayerHiding :MonoBehaviour
 		
 		// While the player hides and the button reports the door closed, the door is retagged, so
 		// OpenDoors no longer matches "lockerdoorclosed" and won't open it on a tap.
-		if (playerHiding == ON && ((LockerDoorButton)doorButton.GetComponent(typeof(LockerDoorButton))).doorClosed == ON) {
+		if (playerHiding == ON && doorButton.GetComponent<LockerDoorButton>().doorClosed == ON) {
 			
 				 			
 		
@@ -43,9 +43,9 @@ public class PlayerHiding :MonoBehaviour
 	public void OnTriggerEnter (Collider other) {
 		if ( other.gameObject.tag == "Player"){
 		
-				((AIfollow) ManiacMan.GetComponent (typeof(AIfollow))).playerHiding = true;
-				((AIfollow2) ManiacMan2.GetComponent (typeof(AIfollow2))).playerHiding = true;
-				((AIfollow3) ManiacMan3.GetComponent (typeof(AIfollow3))).playerHiding = true;
+				ManiacMan.GetComponent<AIfollow>().playerHiding = true;
+				ManiacMan2.GetComponent<AIfollow2>().playerHiding = true;
+				ManiacMan3.GetComponent<AIfollow3>().playerHiding = true;
 			
 			doorButton.SetActive (true);
 			
@@ -59,9 +59,9 @@ public class PlayerHiding :MonoBehaviour
 	public void OnTriggerExit (Collider other) {
 		if (other.gameObject.tag == "Player"){
 		
-				((AIfollow) ManiacMan.GetComponent (typeof(AIfollow))).playerHiding = false;
-				((AIfollow2) ManiacMan2.GetComponent (typeof(AIfollow2))).playerHiding = false;
-				((AIfollow3) ManiacMan3.GetComponent (typeof(AIfollow3))).playerHiding = false;
+				ManiacMan.GetComponent<AIfollow>().playerHiding = false;
+				ManiacMan2.GetComponent<AIfollow2>().playerHiding = false;
+				ManiacMan3.GetComponent<AIfollow3>().playerHiding = false;
 			
 			doorButton.SetActive (false);
 			
@@ -73,7 +73,7 @@ public class PlayerHiding :MonoBehaviour
 				
 				door.animation.Play("LockerDoorClose");
 				
-				((soundEffects) soundeffectsHolder.GetComponent (typeof(soundEffects))).closeLockerDoor();
+				soundeffectsHolder.GetComponent<soundEffects>().closeLockerDoor();
 		}
 	}
 	

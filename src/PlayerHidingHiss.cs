@@ -23,9 +23,9 @@ public class PlayerHidingHiss :MonoBehaviour
 		// even if another hiding trigger still holds the player.
 		if ( other.gameObject.tag == "Player"){
 		
-				((AIfollow) ManiacMan.GetComponent (typeof(AIfollow))).playerHiding = true;
-				((AIfollow2) ManiacMan2.GetComponent (typeof(AIfollow2))).playerHiding = true;
-				((AIfollow3) ManiacMan3.GetComponent (typeof(AIfollow3))).playerHiding = true;
+				ManiacMan.GetComponent<AIfollow>().playerHiding = true;
+				ManiacMan2.GetComponent<AIfollow2>().playerHiding = true;
+				ManiacMan3.GetComponent<AIfollow3>().playerHiding = true;
 		}
 	}
 	
@@ -34,9 +34,9 @@ public class PlayerHidingHiss :MonoBehaviour
 	public void OnTriggerExit (Collider other) {
 		if (other.gameObject.tag == "Player"){
 		
-				((AIfollow) ManiacMan.GetComponent (typeof(AIfollow))).playerHiding = false;
-				((AIfollow2) ManiacMan2.GetComponent (typeof(AIfollow2))).playerHiding = false;
-				((AIfollow3) ManiacMan3.GetComponent (typeof(AIfollow3))).playerHiding = false;
+				ManiacMan.GetComponent<AIfollow>().playerHiding = false;
+				ManiacMan2.GetComponent<AIfollow2>().playerHiding = false;
+				ManiacMan3.GetComponent<AIfollow3>().playerHiding = false;
 			
 		}
 	}

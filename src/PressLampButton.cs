@@ -78,22 +78,22 @@ public class PressLampButton : MonoBehaviour
 						nightVision.SetActive(true);
 						lightOff = true;
 							
-						((EnemyEye)ManiacEyeFW.GetComponent(typeof(EnemyEye))).eyeDistance = 7;
-						((EnemyEye)ManiacEyeBack.GetComponent(typeof(EnemyEye))).eyeDistance = 7;
-						((EnemyEye2)Maniac2EyeFW.GetComponent(typeof(EnemyEye2))).eyeDistance = 7;
-						((EnemyEye2)Maniac2EyeBack.GetComponent(typeof(EnemyEye2))).eyeDistance = 7;
-						((EnemyEye3)Maniac3EyeFW.GetComponent(typeof(EnemyEye3))).eyeDistance = 7;
-						((EnemyEye3)Maniac3EyeBack.GetComponent(typeof(EnemyEye3))).eyeDistance = 7;
+						ManiacEyeFW.GetComponent<EnemyEye>().eyeDistance = 7;
+						ManiacEyeBack.GetComponent<EnemyEye>().eyeDistance = 7;
+						Maniac2EyeFW.GetComponent<EnemyEye2>().eyeDistance = 7;
+						Maniac2EyeBack.GetComponent<EnemyEye2>().eyeDistance = 7;
+						Maniac3EyeFW.GetComponent<EnemyEye3>().eyeDistance = 7;
+						Maniac3EyeBack.GetComponent<EnemyEye3>().eyeDistance = 7;
 						
-						((AIfollow)Maniac.GetComponent(typeof(AIfollow))).yellowRayLenght = 7;
-						((AIfollow2)Maniac2.GetComponent(typeof(AIfollow2))).yellowRayLenght = 7;
-						((AIfollow3)Maniac3.GetComponent(typeof(AIfollow3))).yellowRayLenght = 7;
+						Maniac.GetComponent<AIfollow>().yellowRayLenght = 7;
+						Maniac2.GetComponent<AIfollow2>().yellowRayLenght = 7;
+						Maniac3.GetComponent<AIfollow3>().yellowRayLenght = 7;
 						
 						BatteryFlashlight.SetActive(false);
 						BatteryNightVision.SetActive(true);
 						button.texture = flashlightTexture;
 						batteryIcon.SetActive(true);
-						((soundEffects)soundEffectsHolder.GetComponent(typeof(soundEffects))).nightVisionOn();
+						soundEffectsHolder.GetComponent<soundEffects>().nightVisionOn();
 					}
 						
 					else if(lightOff == true)
@@ -107,23 +107,23 @@ public class PressLampButton : MonoBehaviour
 						nightVision.SetActive(false);
 						lightOff = false;
 							
-						((EnemyEye)ManiacEyeFW.GetComponent(typeof(EnemyEye))).eyeDistance = 20;
-						((EnemyEye)ManiacEyeBack.GetComponent(typeof(EnemyEye))).eyeDistance = 20;
-						((EnemyEye2)Maniac2EyeFW.GetComponent(typeof(EnemyEye2))).eyeDistance = 20;
-						((EnemyEye2)Maniac2EyeBack.GetComponent(typeof(EnemyEye2))).eyeDistance = 20;
-						((EnemyEye3)Maniac3EyeFW.GetComponent(typeof(EnemyEye3))).eyeDistance = 20;
-						((EnemyEye3)Maniac3EyeBack.GetComponent(typeof(EnemyEye3))).eyeDistance = 20;
+						ManiacEyeFW.GetComponent<EnemyEye>().eyeDistance = 20;
+						ManiacEyeBack.GetComponent<EnemyEye>().eyeDistance = 20;
+						Maniac2EyeFW.GetComponent<EnemyEye2>().eyeDistance = 20;
+						Maniac2EyeBack.GetComponent<EnemyEye2>().eyeDistance = 20;
+						Maniac3EyeFW.GetComponent<EnemyEye3>().eyeDistance = 20;
+						Maniac3EyeBack.GetComponent<EnemyEye3>().eyeDistance = 20;
 						
-						((AIfollow)Maniac.GetComponent(typeof(AIfollow))).yellowRayLenght = 20;
-						((AIfollow2)Maniac2.GetComponent(typeof(AIfollow2))).yellowRayLenght = 20;
-						((AIfollow3)Maniac3.GetComponent(typeof(AIfollow3))).yellowRayLenght = 20;
+						Maniac.GetComponent<AIfollow>().yellowRayLenght = 20;
+						Maniac2.GetComponent<AIfollow2>().yellowRayLenght = 20;
+						Maniac3.GetComponent<AIfollow3>().yellowRayLenght = 20;
 						
 						BatteryFlashlight.SetActive(true);
 						BatteryNightVision.SetActive(false);
 						batteryIcon.SetActive(true);
 						button.texture = nightVisionTexture;
 						
-						((soundEffects)soundEffectsHolder.GetComponent(typeof(soundEffects))).flashlightOn();
+						soundEffectsHolder.GetComponent<soundEffects>().flashlightOn();
 					}
 				}
 			}
@@ -164,16 +164,16 @@ public class PressLampButton : MonoBehaviour
 				Camera.main.backgroundColor = new Color(0f, 0f, 0f, 1);
 				nightVision.SetActive(false);
 				
-				((EnemyEye)ManiacEyeFW.GetComponent(typeof(EnemyEye))).eyeDistance = 7;
-				((EnemyEye)ManiacEyeBack.GetComponent(typeof(EnemyEye))).eyeDistance = 7;
-				((EnemyEye2)Maniac2EyeFW.GetComponent(typeof(EnemyEye2))).eyeDistance = 7;
-				((EnemyEye2)Maniac2EyeBack.GetComponent(typeof(EnemyEye2))).eyeDistance = 7;
-				((EnemyEye3)Maniac3EyeFW.GetComponent(typeof(EnemyEye3))).eyeDistance = 7;
-				((EnemyEye3)Maniac3EyeBack.GetComponent(typeof(EnemyEye3))).eyeDistance = 7;
+				ManiacEyeFW.GetComponent<EnemyEye>().eyeDistance = 7;
+				ManiacEyeBack.GetComponent<EnemyEye>().eyeDistance = 7;
+				Maniac2EyeFW.GetComponent<EnemyEye2>().eyeDistance = 7;
+				Maniac2EyeBack.GetComponent<EnemyEye2>().eyeDistance = 7;
+				Maniac3EyeFW.GetComponent<EnemyEye3>().eyeDistance = 7;
+				Maniac3EyeBack.GetComponent<EnemyEye3>().eyeDistance = 7;
 			
-				((AIfollow)Maniac.GetComponent(typeof(AIfollow))).yellowRayLenght = 7;
-				((AIfollow2)Maniac2.GetComponent(typeof(AIfollow2))).yellowRayLenght = 7;
-				((AIfollow3)Maniac3.GetComponent(typeof(AIfollow3))).yellowRayLenght = 7;
+				Maniac.GetComponent<AIfollow>().yellowRayLenght = 7;
+				Maniac2.GetComponent<AIfollow2>().yellowRayLenght = 7;
+				Maniac3.GetComponent<AIfollow3>().yellowRayLenght = 7;
 			}
 			else
 			{
@@ -190,16 +190,16 @@ public class PressLampButton : MonoBehaviour
 				Camera.main.backgroundColor = new Color(0f, 0f, 0f, 1);
 				spotlight.SetActive(false);
 				
-				((EnemyEye)ManiacEyeFW.GetComponent(typeof(EnemyEye))).eyeDistance = 7;
-				((EnemyEye)ManiacEyeBack.GetComponent(typeof(EnemyEye))).eyeDistance = 7;
-				((EnemyEye2)Maniac2EyeFW.GetComponent(typeof(EnemyEye2))).eyeDistance = 7;
-				((EnemyEye2)Maniac2EyeBack.GetComponent(typeof(EnemyEye2))).eyeDistance = 7;
-				((EnemyEye3)Maniac3EyeFW.GetComponent(typeof(EnemyEye3))).eyeDistance = 7;
-				((EnemyEye3)Maniac3EyeBack.GetComponent(typeof(EnemyEye3))).eyeDistance = 7;
+				ManiacEyeFW.GetComponent<EnemyEye>().eyeDistance = 7;
+				ManiacEyeBack.GetComponent<EnemyEye>().eyeDistance = 7;
+				Maniac2EyeFW.GetComponent<EnemyEye2>().eyeDistance = 7;
+				Maniac2EyeBack.GetComponent<EnemyEye2>().eyeDistance = 7;
+				Maniac3EyeFW.GetComponent<EnemyEye3>().eyeDistance = 7;
+				Maniac3EyeBack.GetComponent<EnemyEye3>().eyeDistance = 7;
 			
-				((AIfollow)Maniac.GetComponent(typeof(AIfollow))).yellowRayLenght = 7;
-				((AIfollow2)Maniac2.GetComponent(typeof(AIfollow2))).yellowRayLenght = 7;
-				((AIfollow3)Maniac3.GetComponent(typeof(AIfollow3))).yellowRayLenght = 7;
+				Maniac.GetComponent<AIfollow>().yellowRayLenght = 7;
+				Maniac2.GetComponent<AIfollow2>().yellowRayLenght = 7;
+				Maniac3.GetComponent<AIfollow3>().yellowRayLenght = 7;
 			}
 			else
 			{

@@ -187,7 +187,7 @@ public class appleMonster : MonoBehaviour
 
         timer = 15;
 
-        navComponent = (NavMeshAgent)transform.GetComponent(typeof(NavMeshAgent));
+        navComponent = transform.GetComponent<NavMeshAgent>();
         player = GameObject.Find("Player").transform;
 
        

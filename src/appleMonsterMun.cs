@@ -22,9 +22,9 @@ public class appleMonsterMun : MonoBehaviour
 		bool isTrue = true;
 		// The monster takes one apple per entry, and only while it sees the player and an apple is
 		// held, so the count never drops below zero.
-		if (other.gameObject.tag == "Player" && ((appleMonster) monster.GetComponent(typeof(appleMonster))).seePlayer == isTrue && ((EatApple) appleCounter.GetComponent(typeof(EatApple))).appleCount > 0)
+		if (other.gameObject.tag == "Player" && monster.GetComponent<appleMonster>().seePlayer == isTrue && appleCounter.GetComponent<EatApple>().appleCount > 0)
 		{
-			((EatApple) appleCounter.GetComponent(typeof(EatApple))).appleCount = ((EatApple) appleCounter.GetComponent(typeof(EatApple))).appleCount - 1;
+			appleCounter.GetComponent<EatApple>().appleCount = appleCounter.GetComponent<EatApple>().appleCount - 1;
 			AudioSource.PlayClipAtPoint(monsterBite, this.transform.position);
 		}
 	}

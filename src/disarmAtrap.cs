@@ -35,11 +35,11 @@ public class disarmAtrap : MonoBehaviour {
 						disarming = true;
 						DisarmNumber.SetActive(true);
 						DisarmText.SetActive(true);
-						(soundHolder.GetComponent(typeof(playDisarmTrapSound)) as playDisarmTrapSound).play();
+						soundHolder.GetComponent<playDisarmTrapSound>().play();
 						// Progress is checked before this frame's decrement, so removal happens on
 						// the first frame the held touch finds the value at zero or below.
 						if(disarmPercent <= 0){
-							(soundHolder.GetComponent(typeof(playDisarmTrapSound)) as playDisarmTrapSound).stop();
+							soundHolder.GetComponent<playDisarmTrapSound>().stop();
 							AudioSource.PlayClipAtPoint(removeTrap, transform.position);
 							// Destroy takes effect at the end of the frame, so the object can
 							// still be retagged below.
@@ -52,7 +52,7 @@ public class disarmAtrap : MonoBehaviour {
 						Debug.Log("Disarm a trap");
 					}
 					else if(hit.collider.gameObject.tag != "beartrapdoor"){
-						(soundHolder.GetComponent(typeof(playDisarmTrapSound)) as playDisarmTrapSound).stop();
+						soundHolder.GetComponent<playDisarmTrapSound>().stop();
 						disarming = false;
 						DisarmNumber.SetActive(false);
 						DisarmText.SetActive(false);
@@ -63,7 +63,7 @@ public class disarmAtrap : MonoBehaviour {
 				}
 			}
 			else if (Input.GetTouch(i).phase == TouchPhase.Ended) {
-				(soundHolder.GetComponent(typeof(playDisarmTrapSound)) as playDisarmTrapSound).stop();
+				soundHolder.GetComponent<playDisarmTrapSound>().stop();
 				disarming = false;
 				DisarmNumber.SetActive(false);
 				DisarmText.SetActive(false);

@@ -22,7 +22,7 @@ public class fadeToHuntingMusic : MonoBehaviour {
 	public virtual void  Update (){
 		var t = true;
 		// All three hunters must have lost the player before the fade starts.
-		if((enemy1.GetComponent(typeof(AIfollow)) as AIfollow).seePlayer == false && (enemy2.GetComponent(typeof(AIfollow2)) as AIfollow2).seePlayer == false && (enemy3.GetComponent(typeof(AIfollow3)) as AIfollow3).seePlayer == false){
+		if(enemy1.GetComponent<AIfollow>().seePlayer == false && enemy2.GetComponent<AIfollow2>().seePlayer == false && enemy3.GetComponent<AIfollow3>().seePlayer == false){
 			huntingMusicPlaying = false;
 		}
 		else{

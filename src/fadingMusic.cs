@@ -21,7 +21,7 @@ public class fadingMusic : MonoBehaviour {
 	// Update is called once per frame
 	public virtual void  Update (){
 		var t = true;
-		if((enemy1.GetComponent(typeof(AIfollow)) as AIfollow).seePlayer == false && (enemy2.GetComponent(typeof(AIfollow2)) as AIfollow2).seePlayer == false && (enemy3.GetComponent(typeof(AIfollow3)) as AIfollow3).seePlayer == false){
+		if(enemy1.GetComponent<AIfollow>().seePlayer == false && enemy2.GetComponent<AIfollow2>().seePlayer == false && enemy3.GetComponent<AIfollow3>().seePlayer == false){
 			huntingMusicPlaying = false;
 		}
 		else{

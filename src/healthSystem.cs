@@ -79,28 +79,28 @@ public class healthSystem : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator playerDie (){
 		playerDieAnimation.animation.Play("PlayerDie");
-		(soundHolder.GetComponent(typeof(soundEffects)) as soundEffects).playerDie();
+		soundHolder.GetComponent<soundEffects>().playerDie();
 		// Clearing the tag means objects that look for the player's tag no longer find it.
 		gameObject.tag = "Untagged";
-		StartCoroutine((maniac1.GetComponent(typeof(AIfollow)) as AIfollow).randomNavAfterAttack());
-		(maniac1.GetComponent(typeof(AIfollow)) as AIfollow).seePlayer = false;
+		StartCoroutine(maniac1.GetComponent<AIfollow>().randomNavAfterAttack());
+		maniac1.GetComponent<AIfollow>().seePlayer = false;
 		
-		StartCoroutine((maniac2.GetComponent(typeof(AIfollow2)) as AIfollow2).randomNavAfterAttack());
-		(maniac2.GetComponent(typeof(AIfollow2)) as AIfollow2).seePlayer = false;
+		StartCoroutine(maniac2.GetComponent<AIfollow2>().randomNavAfterAttack());
+		maniac2.GetComponent<AIfollow2>().seePlayer = false;
 		
-		StartCoroutine((maniac3.GetComponent(typeof(AIfollow3)) as AIfollow3).randomNavAfterAttack());
-		(maniac3.GetComponent(typeof(AIfollow3)) as AIfollow3).seePlayer = false;
+		StartCoroutine(maniac3.GetComponent<AIfollow3>().randomNavAfterAttack());
+		maniac3.GetComponent<AIfollow3>().seePlayer = false;
 		playerStopscript.enabled = false;
-		(player.GetComponent(typeof(FPSControllerNEW)) as FPSControllerNEW).forwardSpeed = 0;
-		(player.GetComponent(typeof(FPSControllerNEW)) as FPSControllerNEW).backwardSpeed = 0;
-		(player.GetComponent(typeof(FPSControllerNEW)) as FPSControllerNEW).sidestepSpeed = 0;
-		(player.GetComponent(typeof(Footsteps)) as Footsteps).stopwalk();
+		player.GetComponent<FPSControllerNEW>().forwardSpeed = 0;
+		player.GetComponent<FPSControllerNEW>().backwardSpeed = 0;
+		player.GetComponent<FPSControllerNEW>().sidestepSpeed = 0;
+		player.GetComponent<Footsteps>().stopwalk();
 		joystickRing.SetActive(false);
 		joystick.SetActive(false);
 		swipeArea.SetActive(false);
 		yield return new WaitForSeconds(3);
 		// Save time
-		(timeHolder.GetComponent(typeof(timeInHouseCounter)) as timeInHouseCounter).saveTime();
+		timeHolder.GetComponent<timeInHouseCounter>().saveTime();
 		blackScreen.SetActive(true);
 		newTimeMinutes.SetActive(true);
 		newTimeSeconds.SetActive(true);

@@ -67,11 +67,11 @@ public class hungerSystem : MonoBehaviour {
 		 		dangerUtsvulten = true;
 		 		StartCoroutine(HeltUtsvulten());
 		 	}
-		 	(healthHolder.GetComponent(typeof(healthSystem)) as healthSystem).utsvulten = true;
+		 	healthHolder.GetComponent<healthSystem>().utsvulten = true;
 		}
 		else{
 			if(hunger > 0){
-				(healthHolder.GetComponent(typeof(healthSystem)) as healthSystem).utsvulten = false;
+				healthHolder.GetComponent<healthSystem>().utsvulten = false;
 			}
 		 }
 		// From 100 down to just above 0, the meter flashes the 20 texture and empty, one 1.6 s

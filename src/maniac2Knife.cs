@@ -20,18 +20,18 @@ public class maniac2Knife : MonoBehaviour
 		bool @is = true;
 		
 		// A hit counts only while this maniac sees the player; each trigger entry costs 20 health.
-		if (other.gameObject.tag == "Player" && ((AIfollow2) maniac2.GetComponent(typeof(AIfollow2))).PlayerVisible == @is)
+		if (other.gameObject.tag == "Player" && maniac2.GetComponent<AIfollow2>().PlayerVisible == @is)
 		{
-			((healthSystem) other.gameObject.GetComponent(typeof(healthSystem))).health = ((healthSystem) other.gameObject.GetComponent(typeof(healthSystem))).health - 20;
+			other.gameObject.GetComponent<healthSystem>().health = other.gameObject.GetComponent<healthSystem>().health - 20;
 			
 			float alpha = 0.5f;
 			// Color is a struct, so the copy's alpha is set to half and the whole colour is
 			// written back to the border.
-			Color borderColor = ((healthSystem) other.gameObject.GetComponent(typeof(healthSystem))).bloodBorder.guiTexture.color;
+			Color borderColor = other.gameObject.GetComponent<healthSystem>().bloodBorder.guiTexture.color;
 			float assignedAlpha;
 			borderColor.a = assignedAlpha = alpha;
 			Color assignedColor;
-			((healthSystem) other.gameObject.GetComponent(typeof(healthSystem))).bloodBorder.guiTexture.color = assignedColor = borderColor;
+			other.gameObject.GetComponent<healthSystem>().bloodBorder.guiTexture.color = assignedColor = borderColor;
 			AudioSource.PlayClipAtPoint(knifeHit, this.transform.position);
 		}
 	}

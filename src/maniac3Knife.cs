@@ -21,18 +21,18 @@ public class maniac3Knife : MonoBehaviour
 		
 		// Damage applies only while this maniac sees the player; every trigger entry removes 20
 		// health.
-		if (other.gameObject.tag == "Player" && ((AIfollow3) maniac3.GetComponent(typeof(AIfollow3))).PlayerVisible == @is)
+		if (other.gameObject.tag == "Player" && maniac3.GetComponent<AIfollow3>().PlayerVisible == @is)
 		{
-			((healthSystem) other.gameObject.GetComponent(typeof(healthSystem))).health = ((healthSystem) other.gameObject.GetComponent(typeof(healthSystem))).health - 20;
+			other.gameObject.GetComponent<healthSystem>().health = other.gameObject.GetComponent<healthSystem>().health - 20;
 			
 			float alpha = 0.5f;
 			// The colour is a value copy, so after its alpha is set to 0.5 it must be assigned
 			// back to the border.
-			Color borderColor = ((healthSystem) other.gameObject.GetComponent(typeof(healthSystem))).bloodBorder.guiTexture.color;
+			Color borderColor = other.gameObject.GetComponent<healthSystem>().bloodBorder.guiTexture.color;
 			float assignedAlpha;
 			borderColor.a = assignedAlpha = alpha;
 			Color assignedColor;
-			((healthSystem) other.gameObject.GetComponent(typeof(healthSystem))).bloodBorder.guiTexture.color = assignedColor = borderColor;
+			other.gameObject.GetComponent<healthSystem>().bloodBorder.guiTexture.color = assignedColor = borderColor;
 			AudioSource.PlayClipAtPoint(knifeHit, this.transform.position);
 		}
 	}

@@ -21,18 +21,18 @@ public class maniacKnife : MonoBehaviour
 		
 		// A hit counts only when this maniac sees the player; each entry into the trigger takes 20
 		// health.
-		if (other.gameObject.tag == "Player" && ((AIfollow) maniac.GetComponent(typeof(AIfollow))).PlayerVisible == @is)
+		if (other.gameObject.tag == "Player" && maniac.GetComponent<AIfollow>().PlayerVisible == @is)
 		{
-			((healthSystem) other.gameObject.GetComponent(typeof(healthSystem))).health = ((healthSystem) other.gameObject.GetComponent(typeof(healthSystem))).health - 20;
+			other.gameObject.GetComponent<healthSystem>().health = other.gameObject.GetComponent<healthSystem>().health - 20;
 			
 			float alpha = 0.5f;
 			// Color is copied by value, so the half alpha only shows once the edited copy is
 			// written back.
-			Color borderColor = ((healthSystem) other.gameObject.GetComponent(typeof(healthSystem))).bloodBorder.guiTexture.color;
+			Color borderColor = other.gameObject.GetComponent<healthSystem>().bloodBorder.guiTexture.color;
 			float assignedAlpha;
 			borderColor.a = assignedAlpha = alpha;
 			Color assignedColor;
-			((healthSystem) other.gameObject.GetComponent(typeof(healthSystem))).bloodBorder.guiTexture.color = assignedColor = borderColor;
+			other.gameObject.GetComponent<healthSystem>().bloodBorder.guiTexture.color = assignedColor = borderColor;
 			AudioSource.PlayClipAtPoint(knifeHit, this.transform.position);
 		}
 	}

@@ -29,7 +29,7 @@ public class pickUpObjects : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void  Update (){
-		if((player.GetComponent(typeof(healthSystem)) as healthSystem).playerDead == false){
+		if(player.GetComponent<healthSystem>().playerDead == false){
 		
 			RaycastHit hit;
 				
@@ -40,62 +40,62 @@ public class pickUpObjects : MonoBehaviour {
 					if (Physics.Raycast(ray, out hit, 4)){
 						if(hit.collider.gameObject.tag == "apple"){
 							Destroy(hit.collider.gameObject);
-							(appleCounter.GetComponent(typeof(EatApple)) as EatApple).appleCount += 1;
+							appleCounter.GetComponent<EatApple>().appleCount += 1;
 							AudioSource.PlayClipAtPoint(pickUpApple, transform.position);
 							Debug.Log("Hit Apple");
 						}
 						else if(hit.collider.gameObject.tag == "mynt"){
 							Destroy(hit.collider.gameObject);
-							(MyntCounter.GetComponent(typeof(myntCounter)) as myntCounter).myntCount += 1;
+							MyntCounter.GetComponent<myntCounter>().myntCount += 1;
 							AudioSource.PlayClipAtPoint(pickUpCoin, transform.position);
 							Debug.Log("Hit Mynt");
 						}
 						else if(hit.collider.gameObject.tag == "appleButton1"){
 							// Each apple costs one coin. With zero coins the purchase is refused
 							// and a timed message is shown instead.
-							if((MyntCounter.GetComponent(typeof(myntCounter)) as myntCounter).myntCount > 0){
+							if(MyntCounter.GetComponent<myntCounter>().myntCount > 0){
 								Instantiate(apple, appleSpawnPoint1.transform.position, appleSpawnPoint1.transform.rotation);
-								(MyntCounter.GetComponent(typeof(myntCounter)) as myntCounter).myntCount -= 1;
+								MyntCounter.GetComponent<myntCounter>().myntCount -= 1;
 								AudioSource.PlayClipAtPoint(appleMachineButtonBuy, transform.position);
 							}
 							else{
 								AudioSource.PlayClipAtPoint(appleMachineButton, transform.position);
 								haveNoCoinsText.SetActive(true);
-								StartCoroutine((haveNoCoinsText.GetComponent(typeof(textInactivate)) as textInactivate).timer());
+								StartCoroutine(haveNoCoinsText.GetComponent<textInactivate>().timer());
 								Debug.Log("You dont have any coins");
 							}
 							Debug.Log("Hit AppleButton");
 						}
 						else if(hit.collider.gameObject.tag == "appleButton2"){
-							if((MyntCounter.GetComponent(typeof(myntCounter)) as myntCounter).myntCount > 0){
+							if(MyntCounter.GetComponent<myntCounter>().myntCount > 0){
 								Instantiate(apple, appleSpawnPoint2.transform.position, appleSpawnPoint2.transform.rotation);
-								(MyntCounter.GetComponent(typeof(myntCounter)) as myntCounter).myntCount -= 1;
+								MyntCounter.GetComponent<myntCounter>().myntCount -= 1;
 								AudioSource.PlayClipAtPoint(appleMachineButtonBuy, transform.position);
 							}																
 							else{
 								AudioSource.PlayClipAtPoint(appleMachineButton, transform.position);
 								haveNoCoinsText.SetActive(true);
-								StartCoroutine((haveNoCoinsText.GetComponent(typeof(textInactivate)) as textInactivate).timer());
+								StartCoroutine(haveNoCoinsText.GetComponent<textInactivate>().timer());
 								Debug.Log("You dont have any coins");
 							}
 							Debug.Log("Hit AppleButton");
 						}
 						else if(hit.collider.gameObject.tag == "appleButton3"){
-							if((MyntCounter.GetComponent(typeof(myntCounter)) as myntCounter).myntCount > 0){
+							if(MyntCounter.GetComponent<myntCounter>().myntCount > 0){
 								Instantiate(apple, appleSpawnPoint3.transform.position, appleSpawnPoint3.transform.rotation);
-								(MyntCounter.GetComponent(typeof(myntCounter)) as myntCounter).myntCount -= 1;
+								MyntCounter.GetComponent<myntCounter>().myntCount -= 1;
 								AudioSource.PlayClipAtPoint(appleMachineButtonBuy, transform.position);
 							}
 							else{
 								AudioSource.PlayClipAtPoint(appleMachineButton, transform.position);
 								haveNoCoinsText.SetActive(true);
-								StartCoroutine((haveNoCoinsText.GetComponent(typeof(textInactivate)) as textInactivate).timer());
+								StartCoroutine(haveNoCoinsText.GetComponent<textInactivate>().timer());
 								Debug.Log("You dont have any coins");
 							}
 							Debug.Log("Hit AppleButton");
 						}
 						else if(hit.collider.gameObject.tag == "beartrap"){
-							(player.GetComponent(typeof(healthSystem)) as healthSystem).health -= 40;
+							player.GetComponent<healthSystem>().health -= 40;
 							hit.collider.gameObject.GetComponent<Animation>().Play("activateTrap");
 							hit.collider.gameObject.animation["activateTrap"].speed = 1.5f;
 							// Disabling the collider and clearing the tag keep a sprung trap from
@@ -108,9 +108,9 @@ public class pickUpObjects : MonoBehaviour {
 						else if(hit.collider.gameObject.tag == "health"){
 							// A health pack cannot bring back a dead player. It refills health to
 							// 100 rather than adding to it.
-							if((player.GetComponent(typeof(healthSystem)) as healthSystem).health > 0){
+							if(player.GetComponent<healthSystem>().health > 0){
 								Destroy(hit.collider.gameObject);
-								(player.GetComponent(typeof(healthSystem)) as healthSystem).health = 100;
+								player.GetComponent<healthSystem>().health = 100;
 								AudioSource.PlayClipAtPoint(pickUpHealth, transform.position);
 							}
 						}

@@ -21,11 +21,11 @@ public class playerStepBeartrap : MonoBehaviour {
 		// The flag makes the trap fire only once; later entries by the player do nothing.
 		if ((other.gameObject.tag == "Player") && (!trapActivated)) {
 			trapActivated = true;
-			((healthSystem)player.GetComponent(typeof(healthSystem))).health =((healthSystem)player.GetComponent(typeof(healthSystem))).health - 40;
+			player.GetComponent<healthSystem>().health =player.GetComponent<healthSystem>().health - 40;
 			float alphaLevel = 0.5f;
-			Color fadingColor = ((healthSystem)player.GetComponent(typeof(healthSystem))).bloodBorder.guiTexture.color;
+			Color fadingColor = player.GetComponent<healthSystem>().bloodBorder.guiTexture.color;
 			fadingColor.a = alphaLevel;
-			((healthSystem)player.GetComponent(typeof(healthSystem))).bloodBorder.guiTexture.color = fadingColor;
+			player.GetComponent<healthSystem>().bloodBorder.guiTexture.color = fadingColor;
 			this.animation.Play("activateTrap");
 			AudioSource.PlayClipAtPoint(bearTrap, transform.position);
 			// Untagging keeps tag-based lookups from treating a sprung trap as live.

@@ -30,7 +30,7 @@ public class pressBackButton : MonoBehaviour {
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			Time.timeScale = 0;
 			quitGameMenu.SetActive(true);
-			((StopAllSound)(object)audioStop.GetComponent(typeof(StopAllSound))).stopSounds();
+			audioStop.GetComponent<StopAllSound>().stopSounds();
 			
 			// The options menu is closed so only the quit menu shows while paused.
 			optionsMenu.SetActive(false);

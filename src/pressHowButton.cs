@@ -23,7 +23,7 @@ public class pressHowButton : MonoBehaviour
 				howMenu.SetActive(true);
 				playButton.SetActive(false);
 				quitButton.SetActive(false);
-				((knappLjud) soundHolder.GetComponent(typeof(knappLjud))).klickKnapp();
+				soundHolder.GetComponent<knappLjud>().klickKnapp();
 			}
 		}
 	}

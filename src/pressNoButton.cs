@@ -32,7 +32,7 @@ public class pressNoButton : MonoBehaviour {
 				// controls hidden by pressBackButton.
 				Time.timeScale = 1;
 				quitGameMenu.SetActive(false);
-				((StopAllSound)(object)audioStop.GetComponent(typeof(StopAllSound))).startSounds();
+				audioStop.GetComponent<StopAllSound>().startSounds();
 				optionsButton.SetActive(true);
 				
 			
@@ -42,7 +42,7 @@ public class pressNoButton : MonoBehaviour {
 				joystick.SetActive(true);
 				joystickRing.SetActive(true);
 				
-				((soundEffects)(object)soundEffectsHolder.GetComponent(typeof(soundEffects))).buttonClick();
+				soundEffectsHolder.GetComponent<soundEffects>().buttonClick();
 			}
 		 }
 	   }

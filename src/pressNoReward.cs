@@ -29,14 +29,14 @@ public class pressNoReward : MonoBehaviour {
 				// Declining still sets noMoreReward, so the offer is not shown again.
 				rewardedMenu.SetActive(false);
 			
-				((healthSystem)(object)player.GetComponent(typeof(healthSystem))).noMoreReward = true;
+				player.GetComponent<healthSystem>().noMoreReward = true;
 				lampButton.SetActive(true);
 				EatButton.SetActive(true);
 				appleCounter.SetActive(true);
 
 				videoBox.SetActive(false);
 				optionButton.SetActive(true);
-				((soundEffects)(object)soundEffectsHolder.GetComponent(typeof(soundEffects))).buttonClick();
+				soundEffectsHolder.GetComponent<soundEffects>().buttonClick();
 				// Time resumes only after the menu and controls are restored.
 				Time.timeScale = 1;
 

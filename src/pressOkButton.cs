@@ -23,7 +23,7 @@ public class pressOkButton : MonoBehaviour
 				howMenu.SetActive(false);
 				playButton.SetActive(true);
 				quitButton.SetActive(true);
-				((knappLjud) soundHolder.GetComponent(typeof(knappLjud))).klickKnapp();
+				soundHolder.GetComponent<knappLjud>().klickKnapp();
 			}
 		}
 	}

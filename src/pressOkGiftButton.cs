@@ -33,21 +33,21 @@ public class pressOkGiftButton : MonoBehaviour {
 			    EatButton.SetActive(true);
 			    AppleCounter.SetActive(true);
 			    // Adds 2 apples when the apple gift was drawn.
-			    if(((randomGift)(object)randomGiftHolder.GetComponent(typeof(randomGift))).appleGift == check) {
-				   ((EatApple)(object)appleHolder.GetComponent(typeof(EatApple))).appleCount = ((EatApple)(object)appleHolder.GetComponent(typeof(EatApple))).appleCount + 2;
-				   ((soundEffects)(object)soundEffectsHolder.GetComponent(typeof(soundEffects))).pickUpApple();
+			    if(randomGiftHolder.GetComponent<randomGift>().appleGift == check) {
+				   appleHolder.GetComponent<EatApple>().appleCount = appleHolder.GetComponent<EatApple>().appleCount + 2;
+				   soundEffectsHolder.GetComponent<soundEffects>().pickUpApple();
 				} 
 				// Adds 2 coins when the coin gift was drawn.
-				if(((randomGift)(object)randomGiftHolder.GetComponent(typeof(randomGift))).myntGift == check) {
-				   ((myntCounter)(object)MyntHolder.GetComponent(typeof(myntCounter))).myntCount = ((myntCounter)(object)MyntHolder.GetComponent(typeof(myntCounter))).myntCount + 2;
-				   ((soundEffects)(object)soundEffectsHolder.GetComponent(typeof(soundEffects))).pickUpCoin();
+				if(randomGiftHolder.GetComponent<randomGift>().myntGift == check) {
+				   MyntHolder.GetComponent<myntCounter>().myntCount = MyntHolder.GetComponent<myntCounter>().myntCount + 2;
+				   soundEffectsHolder.GetComponent<soundEffects>().pickUpCoin();
 				} 
 				// The health gift sets health to 100 rather than adding to it.
-				if(((randomGift)(object)randomGiftHolder.GetComponent(typeof(randomGift))).healthGift == check) {
-				   ((healthSystem)(object)HealthHolder.GetComponent(typeof(healthSystem))).health = 100;
-				   ((soundEffects)(object)soundEffectsHolder.GetComponent(typeof(soundEffects))).pickUpHealth();
+				if(randomGiftHolder.GetComponent<randomGift>().healthGift == check) {
+				   HealthHolder.GetComponent<healthSystem>().health = 100;
+				   soundEffectsHolder.GetComponent<soundEffects>().pickUpHealth();
 				}
-				((healthSystem)(object)player.GetComponent(typeof(healthSystem))).noMoreReward = true;
+				player.GetComponent<healthSystem>().noMoreReward = true;
 				// Hiding the holder stops randomGift's Update from running while it stays
 				// inactive.
 				randomGiftHolder.SetActive(false);

@@ -29,7 +29,7 @@ public class pressOkNetworkProb : MonoBehaviour {
 				yesButton.SetActive(true);
 				NoButton.SetActive(true);
 				
-				((soundEffects)(object)soundEffectsHolder.GetComponent(typeof(soundEffects))).buttonClick();
+				soundEffectsHolder.GetComponent<soundEffects>().buttonClick();
 			}
 		 }
 	   }

@@ -27,7 +27,7 @@ public class pressOptionButton : MonoBehaviour {
 			    flashlightButton.SetActive(false);
 			    joystick.SetActive(false);
 			    joystickRing.SetActive(false);
-				((soundEffects)(object)soundEffectsHolder.GetComponent(typeof(soundEffects))).buttonClick();
+				soundEffectsHolder.GetComponent<soundEffects>().buttonClick();
 				Time.timeScale = 0;
 			}
 		 }

@@ -26,7 +26,7 @@ public class pressOptionMenuOkButton : MonoBehaviour {
 			    flashlightButton.SetActive(true);
 			    joystick.SetActive(true);
 			    joystickRing.SetActive(true);
-				((soundEffects)(object)soundEffectsHolder.GetComponent(typeof(soundEffects))).buttonClick();
+				soundEffectsHolder.GetComponent<soundEffects>().buttonClick();
 				
 				Time.timeScale = 1;
 			}

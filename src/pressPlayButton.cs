@@ -27,7 +27,7 @@ public class pressPlayButton : MonoBehaviour
 				playButton.SetActive(false);
 				loadingText.SetActive(true);
 				Application.LoadLevel("Scene1");
-				((knappLjud) soundHolder.GetComponent(typeof(knappLjud))).klickKnapp();
+				soundHolder.GetComponent<knappLjud>().klickKnapp();
 			}
 		}
 	}

@@ -16,7 +16,7 @@ public class pressQuitButton : MonoBehaviour
 		{
 			if (touch.phase == TouchPhase.Ended && guiTexture.HitTest(touch.position))
 			{
-				((knappLjud) soundHolder.GetComponent(typeof(knappLjud))).klickKnapp();
+				soundHolder.GetComponent<knappLjud>().klickKnapp();
 				Application.Quit();
 			}
 		}

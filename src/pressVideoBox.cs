@@ -40,7 +40,7 @@ public class pressVideoBox : MonoBehaviour
     foreach (Touch touch in Input.touches) {
     if (touch.phase == TouchPhase.Ended)
     
-    if(((GUITexture) GetComponent ("GUITexture")).HitTest (touch.position)){
+    if(GetComponent<GUITexture>().HitTest (touch.position)){
         
         //if enemies are far from the player
         if(enemy1.GetComponent<AIfollow>().seePlayer == false)

@@ -14,7 +14,7 @@ public class pressYesButton : MonoBehaviour {
 			if (GetComponent<GUITexture>().HitTest( touch.position )) {
 				
 				
-				((soundEffects)(object)soundEffectsHolder.GetComponent(typeof(soundEffects))).buttonClick();
+				soundEffectsHolder.GetComponent<soundEffects>().buttonClick();
 				// timeScale must be reset before loading, because it persists across scenes and
 				// the menu would otherwise stay frozen.
 				Time.timeScale = 1;

@@ -30,7 +30,7 @@ public class pressYesRewardButton : MonoBehaviour {
 				   // The offer is closed as soon as the ad starts; the gift is granted only by the
 				   // listener set in Start.
 				   rewardMenu.SetActive(false);
-				   ((healthSystem)(object)player.GetComponent(typeof(healthSystem))).noMoreReward = true;
+				   player.GetComponent<healthSystem>().noMoreReward = true;
 				   this.videoBox.SetActive(false);
 				}else{
 				   networkProblemMenu.SetActive(true);
@@ -38,7 +38,7 @@ public class pressYesRewardButton : MonoBehaviour {
 				   NoButton.SetActive(false);
 				}
 				
-				((soundEffects)(object)soundEffectsHolder.GetComponent(typeof(soundEffects))).buttonClick();
+				soundEffectsHolder.GetComponent<soundEffects>().buttonClick();
 			}
 		 }
 	   }
@@ -50,7 +50,7 @@ public class pressYesRewardButton : MonoBehaviour {
         // The gift menu opens only when the ad reports a completed view, not on skip or failure.
         HZIncentivizedAd.SetDisplayListener(delegate(string adState, string adTag) {
             if( adState.Equals("incentivized_result_complete") ) {
-				((healthSystem)(object)player.GetComponent(typeof(healthSystem))).noMoreReward = true;
+				player.GetComponent<healthSystem>().noMoreReward = true;
 				rewardMenu.SetActive(false);
 				giveAgift.SetActive(true);
 				this.videoBox.SetActive(false);

@@ -17,7 +17,7 @@ public class scareDollTrigger : MonoBehaviour {
 		if (other.gameObject.tag == "Player") {
 			scareDoll.SetActive(true);
 			AudioSource.PlayClipAtPoint(scareDollSound, transform.position);
-			((soundEffects)(object)soundEffectsHolder.GetComponent(typeof(soundEffects))).scareDoll();
+			soundEffectsHolder.GetComponent<soundEffects>().scareDoll();
 			// Destroying the trigger makes the scare happen only once.
 			Destroy(this.gameObject);
 			

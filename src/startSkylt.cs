@@ -68,7 +68,7 @@ public class startSkylt : MonoBehaviour {
 	}
 	
 	public virtual IEnumerator  GameStart (){
-	    ((soundEffects)(object)soundEffectsHolder.GetComponent(typeof(soundEffects))).buttonClick();
+	    soundEffectsHolder.GetComponent<soundEffects>().buttonClick();
 		// Time must resume before the fade, since deltaTime is 0 while timeScale is 0 and t would
 		// never advance.
 		Time.timeScale = 1;

@@ -11,7 +11,7 @@ public class whenSceneStart : MonoBehaviour
 	public virtual void Start ()
 	{
 		GameObject gameObject = GameObject.Find("Main Camera"); 	
-		CameraFollowExample customScript =  (CameraFollowExample)gameObject.GetComponent(typeof(CameraFollowExample)); 
+		CameraFollowExample customScript =  gameObject.GetComponent<CameraFollowExample>(); 
 		
 		// Below 10 counts as unset, and defaults of 150 and 75 are used.
 		if(SaveSensitivityData.sliderValue < 10)

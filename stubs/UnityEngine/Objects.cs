@@ -155,7 +155,6 @@ namespace UnityEngine
 		public Transform transform { get { return go.transform; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
 
-		public Component GetComponent (Type type) { return go.GetComponent(type); }
 		public T GetComponent<T> () where T : Component { return go.GetComponent<T>(); }
 		public Component GetComponent (string type) { return go.GetComponent(type); }
 		public T[] GetComponentsInChildren<T> () where T : Component { return go.GetComponentsInChildren<T>(); }
