@@ -24,13 +24,12 @@ public class EnemyMonsterEye4 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		RaycastHit hitInfo = default(RaycastHit);
-		Vector3 vector = transform.TransformDirection(Vector3.forward);
-		Debug.DrawRay(transform.position, vector * eyeDistance, Color.red);
+		Vector3 forward = transform.TransformDirection(Vector3.forward);
+		Debug.DrawRay(transform.position, forward * eyeDistance, Color.red);
 		// The ray only counts while the robot is alive; eyeDistance sets its length in world
 		// units.
-		if (Physics.Raycast(transform.position, vector, out hitInfo, eyeDistance) && !robotIsDead)
+		if (Physics.Raycast(transform.position, forward, out hitInfo, eyeDistance) && !robotIsDead)
 		{
 			if (hitInfo.collider.gameObject.tag == "Player")
 			{
@@ -42,9 +41,9 @@ public class EnemyMonsterEye4 : MonoBehaviour
 				print("See the Player");
 			}
 		}
-		if (seePlayerTemp == flag)
+		if (seePlayerTemp)
 			seePlayerTimer -= Time.deltaTime;
-		if (!(seePlayerTimer > 0f))
+		if (seePlayerTimer <= 0f)
 		{
 			seePlayerTemp = false;
 			seePlayerTimer = 10f;

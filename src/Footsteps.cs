@@ -36,12 +36,11 @@ public class Footsteps : MonoBehaviour
 	/// </summary>
 	public virtual void walk ()
 	{
-		bool isTrue = true;
 		isWalking = true;
 		
 		// Concrete beats carpet and carpet beats stairs; with no surface flag set, no clip starts
 		// but the head bob still plays.
-		if (concreteWalk == isTrue)
+		if (concreteWalk)
 		{
 			walkingCarpet = false;
 			walkingStairs = false;
@@ -55,7 +54,7 @@ public class Footsteps : MonoBehaviour
 		}
 		else
 		{
-			if (carpetWalk == isTrue)
+			if (carpetWalk)
 			{
 				walkingConcrete = false;
 				walkingStairs = false;
@@ -69,7 +68,7 @@ public class Footsteps : MonoBehaviour
 			}
 			else
 			{
-				if (stairsWalk == isTrue)
+				if (stairsWalk)
 				{
 					walkingConcrete = false;
 					walkingCarpet = false;

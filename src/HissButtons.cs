@@ -23,8 +23,6 @@ public class HissButtons : MonoBehaviour
 	// Update is called once per frame
 	public void Update () 
 	{
-		// hej is always true, so every "== hej" below only tests whether a flag is true.
-		bool hej = true;
 		RaycastHit hitLocation;
 		hitLocation = new RaycastHit ();
 
@@ -39,7 +37,7 @@ public class HissButtons : MonoBehaviour
 					// The up button goes from BF to PL1, or from PL1 to PL2. The down button goes
 					// from PL2 to PL1, or from PL1 to BV.
 					if (hitLocation.collider.gameObject.tag == "hissButtonUpp") {
-						if ((hissKontroll.GetComponent<Hisskontroll> ().HissBF == hej)) {
+						if (hissKontroll.GetComponent<Hisskontroll> ().HissBF) {
 							//Main if, if at BF Floor
 							
 							if (knappUppAktiv == false) { //Don't activate button UPP more than once.
@@ -49,7 +47,7 @@ public class HissButtons : MonoBehaviour
 								AudioSource.PlayClipAtPoint (hissKnappLjud, transform.position);
 								
 								
-								if (hissDoorTrigger.GetComponent<HissDoorTrigger> ().hissOK == hej) {
+								if (hissDoorTrigger.GetComponent<HissDoorTrigger> ().hissOK) {
 									
 									knappUpp.renderer.material.color = Color.green; // Determines the color that the button will change to.
 									// The current floor flag is cleared before the move, so this
@@ -61,7 +59,7 @@ public class HissButtons : MonoBehaviour
 									StartCoroutine (knappKlar ());
 								}
 							}
-						} else if ((hissKontroll.GetComponent<Hisskontroll> ().HissPL1 == hej)
+						} else if (hissKontroll.GetComponent<Hisskontroll> ().HissPL1
 						         && knappUppAktiv == false) {//Main if, if at PL1 Floor
 
 							
@@ -69,7 +67,7 @@ public class HissButtons : MonoBehaviour
 
 							AudioSource.PlayClipAtPoint (hissKnappLjud, transform.position);
 							
-							if (hissDoorTrigger.GetComponent<HissDoorTrigger> ().hissOK == hej) {
+							if (hissDoorTrigger.GetComponent<HissDoorTrigger> ().hissOK) {
 
                                 knappUpp.renderer.material.color = Color.green; // Determines the color that the button will change to.
 								hissKontroll.GetComponent<Hisskontroll> ().HissPL1 = false;
@@ -79,7 +77,7 @@ public class HissButtons : MonoBehaviour
 							}
 						}
 					} else if (hitLocation.collider.gameObject.tag == "hissButtonDown") {
-						if ((hissKontroll.GetComponent<Hisskontroll> ().HissPL2 == hej)) {
+						if (hissKontroll.GetComponent<Hisskontroll> ().HissPL2) {
 							//Main if, if at PL2 Floor
 							
 							if (knappDownAktiv == false) { //Don't activate button DOWN more than once.
@@ -87,7 +85,7 @@ public class HissButtons : MonoBehaviour
 								AudioSource.PlayClipAtPoint (hissKnappLjud, transform.position);
 
 
-								if (hissDoorTrigger.GetComponent<HissDoorTrigger> ().hissOK == hej) {
+								if (hissDoorTrigger.GetComponent<HissDoorTrigger> ().hissOK) {
 
 									knappNer.renderer.material.color = Color.green; // Determines the color that the button will change to.
 									hissKontroll.GetComponent<Hisskontroll> ().HissPL2 = false;
@@ -96,7 +94,7 @@ public class HissButtons : MonoBehaviour
 									StartCoroutine (knappKlar ());
 								}
 							}
-						} else if ((hissKontroll.GetComponent<Hisskontroll> ().HissPL1 == hej)
+						} else if (hissKontroll.GetComponent<Hisskontroll> ().HissPL1
 						         && knappDownAktiv == false) {
 							// Main if, if at PL1 Floor
 							
@@ -104,7 +102,7 @@ public class HissButtons : MonoBehaviour
 							AudioSource.PlayClipAtPoint (hissKnappLjud, transform.position);
 
 							
-							if (hissDoorTrigger.GetComponent<HissDoorTrigger> ().hissOK == hej) {
+							if (hissDoorTrigger.GetComponent<HissDoorTrigger> ().hissOK) {
 								
 
 								knappNer.renderer.material.color = Color.green; // Determines the color that the button will change to.

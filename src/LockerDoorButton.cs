@@ -14,7 +14,6 @@ public class LockerDoorButton : MonoBehaviour
 
 	public void Update ()
 	{
-		bool isTrue = true;
 		// Only a touch ending on this button toggles the door.
 		foreach (Touch touch in  Input.touches) 
 		{
@@ -28,7 +27,7 @@ public class LockerDoorButton : MonoBehaviour
 				}
 				else
 				{
-					if (doorClosed == isTrue)
+					if (doorClosed)
 					{
 						lockerDoor.animation.Play("LockerDoorOpen");
 						doorClosed = false;

@@ -43,9 +43,6 @@ public class OpenDoors : MonoBehaviour
 	public void  Update ()
 	{
 	
-		// Always true, so each "== playerPosHiss" below only tests a flag for true.
-		var playerPosHiss = true;
-		
 		RaycastHit hit ;
 		
 		// Each touch that began this frame is handled on its own, so two fingers can act twice in
@@ -113,7 +110,7 @@ public class OpenDoors : MonoBehaviour
 						// Elevator doors react only on the floor where Hisskontroll reports the
 						// car. GetComponent runs on every tap, and a missing component throws a
 						// NullReferenceException.
-						if ( hissKontroll.GetComponent<Hisskontroll>().HissBF == playerPosHiss ) {
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissBF ) {
 							
 							AudioSource.PlayClipAtPoint (hissDoorOpen, transform.transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorOpen");
@@ -122,7 +119,7 @@ public class OpenDoors : MonoBehaviour
 					}
 					//HISSDÖRR1  -	Bottenvåningen
 					else if (hit.collider.gameObject.tag ==  "hissdoorBFopen"){
-						if ( hissKontroll.GetComponent<Hisskontroll>().HissBF == playerPosHiss ) {
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissBF ) {
 							AudioSource.PlayClipAtPoint (hissDoorClose, transform.transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorClose");
 						}
@@ -130,7 +127,7 @@ public class OpenDoors : MonoBehaviour
 					
 					//HISSDÖRR2  -	Plan 1
 					else if (hit.collider.gameObject.tag ==  "hissdoorFL1closed"){
-						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 == playerPosHiss ) {
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 ) {
 							
 							AudioSource.PlayClipAtPoint (hissDoorOpen, transform.transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorOpen");
@@ -139,14 +136,14 @@ public class OpenDoors : MonoBehaviour
 					}
 					//HISSDÖRR2  -	Plan 1
 					else if (hit.collider.gameObject.tag ==  "hissdoorFL1open"){
-						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 == playerPosHiss ) {
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 ) {
 							AudioSource.PlayClipAtPoint (hissDoorClose, transform.transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorClose");
 						}
 					}
 					//HISSDÖRR3  -	Plan 2
 					else if (hit.collider.gameObject.tag ==  "hissdoorFL2closed"){
-						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 == playerPosHiss ) {
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 ) {
 							
 							AudioSource.PlayClipAtPoint (hissDoorOpen, transform.transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorOpen");
@@ -155,7 +152,7 @@ public class OpenDoors : MonoBehaviour
 					}
 					//HISSDÖRR3  -	Plan 2
 					else if (hit.collider.gameObject.tag ==  "hissdoorFL2open"){
-						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 == playerPosHiss ) {
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 ) {
 							AudioSource.PlayClipAtPoint (hissDoorClose, transform.transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorClose");
 						}
@@ -170,7 +167,7 @@ public class OpenDoors : MonoBehaviour
 						
 						// Button lights change only once hissOK is true, but the click sound plays
 						// either way. Green marks the floor the car was last sent to.
-						if ( hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss ){
+						if ( hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK ){
 							hissKnappBV.renderer.material.color = Color.green;
 							hissKnappPL1.renderer.material.color = Color.red;
 							hissKnappPL2.renderer.material.color = Color.red;
@@ -182,8 +179,8 @@ public class OpenDoors : MonoBehaviour
 						// On the car's own floor the button only opens that floor's door, and
 						// skips it if doorOpen is already set. From another floor it plays a
 						// travel animation, and a coroutine opens the door later.
-						if ( hissKontroll.GetComponent<Hisskontroll>().HissBF == playerPosHiss ) {
-							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss && !hissDoorBF.GetComponent<OpenClosehissBF>().doorOpen ){
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissBF ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK && !hissDoorBF.GetComponent<OpenClosehissBF>().doorOpen ){
 								
 								hissDoorBF.animation.Play("HissDoorOpen");
 								
@@ -193,8 +190,8 @@ public class OpenDoors : MonoBehaviour
 							
 						}
 						
-						else if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 == playerPosHiss ) {
-							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss){
+						else if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK){
 								
 								// One floor down, so the door opens after 7 s. From PL2 the car
 								// travels two floors and waits 14 s. Nothing here blocks a second
@@ -209,8 +206,8 @@ public class OpenDoors : MonoBehaviour
 						}
 						
 						
-						else if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 == playerPosHiss ) {
-							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss) {
+						else if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK) {
 								
 								hiss.animation.Play("HissNerPL2tillBV");
 								
@@ -229,7 +226,7 @@ public class OpenDoors : MonoBehaviour
 						
 						
 						
-						if ( hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss ){
+						if ( hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK ){
 							hissKnappBV.renderer.material.color = Color.red;
 							hissKnappPL1.renderer.material.color = Color.green;
 							hissKnappPL2.renderer.material.color = Color.red;
@@ -238,8 +235,8 @@ public class OpenDoors : MonoBehaviour
 						AudioSource.PlayClipAtPoint (hissButton, transform.transform.position);
 						
 						
-						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 == playerPosHiss ) {
-							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss && !hissDoorPL1.GetComponent<OpenCloseHissFL1>().doorOpen ){
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK && !hissDoorPL1.GetComponent<OpenCloseHissFL1>().doorOpen ){
 								
 								hissDoorPL1.animation.Play("HissDoorOpen");
 								
@@ -248,8 +245,8 @@ public class OpenDoors : MonoBehaviour
 							
 						}
 						
-						else if ( hissKontroll.GetComponent<Hisskontroll>().HissBF == playerPosHiss ) {
-							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss){
+						else if ( hissKontroll.GetComponent<Hisskontroll>().HissBF ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK){
 								
 								hiss.animation.Play("HissUppPL1");
 								
@@ -262,8 +259,8 @@ public class OpenDoors : MonoBehaviour
 						}
 						
 						
-						else if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 == playerPosHiss ) {
-							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss) {
+						else if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK) {
 								
 								hiss.animation.Play("HissNerPL1");
 								
@@ -280,7 +277,7 @@ public class OpenDoors : MonoBehaviour
 						
 						
 						
-						if ( hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss ){
+						if ( hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK ){
 							hissKnappBV.renderer.material.color = Color.red;
 							hissKnappPL1.renderer.material.color = Color.red;
 							hissKnappPL2.renderer.material.color = Color.green;
@@ -289,8 +286,8 @@ public class OpenDoors : MonoBehaviour
 						AudioSource.PlayClipAtPoint (hissButton, transform.transform.position);
 						
 						
-						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 == playerPosHiss ) {
-							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss && !hissDoorPL2.GetComponent<OpenCloseHissFL2>().doorOpen ){
+						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK && !hissDoorPL2.GetComponent<OpenCloseHissFL2>().doorOpen ){
 								
 								hissDoorPL2.animation.Play("HissDoorOpen");
 								
@@ -299,8 +296,8 @@ public class OpenDoors : MonoBehaviour
 							
 						}
 						
-						else if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 == playerPosHiss ) {
-							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss){
+						else if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK){
 								
 								hiss.animation.Play("HissUppPL2");
 								
@@ -311,8 +308,8 @@ public class OpenDoors : MonoBehaviour
 						}
 						
 						
-						else if ( hissKontroll.GetComponent<Hisskontroll>().HissBF == playerPosHiss ) {
-							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK == playerPosHiss) {
+						else if ( hissKontroll.GetComponent<Hisskontroll>().HissBF ) {
+							if  (hissDoorTrigger.GetComponent<HissDoorTrigger>().hissOK) {
 								
 								hiss.animation.Play("HissUppBVtillPL2");
 								

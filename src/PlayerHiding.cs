@@ -21,11 +21,9 @@ public class PlayerHiding :MonoBehaviour
 	
 	
 	
-		var ON = true ;
-		
 		// While the player hides and the button reports the door closed, the door is retagged, so
 		// OpenDoors no longer matches "lockerdoorclosed" and won't open it on a tap.
-		if (playerHiding == ON && doorButton.GetComponent<LockerDoorButton>().doorClosed == ON) {
+		if (playerHiding && doorButton.GetComponent<LockerDoorButton>().doorClosed) {
 			
 				 			
 		

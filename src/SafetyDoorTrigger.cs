@@ -15,13 +15,12 @@ public class SafetyDoorTrigger : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool flag = true;
 		// A maniac held in the doorway for a full 10 seconds forces the door open; leaving earlier
 		// resets the countdown.
-		if (maniacStuck == flag)
+		if (maniacStuck)
 		{
 			stuckTimer -= Time.deltaTime;
-			if (!(stuckTimer > 0f))
+			if (stuckTimer <= 0f)
 			{
 				door.animation.Play("InnerDoorHOpen");
 				maniacStuck = false;

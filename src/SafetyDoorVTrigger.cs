@@ -15,13 +15,12 @@ public class SafetyDoorVTrigger : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Same as the horizontal door: 10 seconds of continuous contact plays the vertical open
 		// animation once.
-		if (maniacStuck == flag)
+		if (maniacStuck)
 		{
 			stuckTimer -= Time.deltaTime;
-			if (!(stuckTimer > 0f))
+			if (stuckTimer <= 0f)
 			{
 				door.animation.Play("InnerDoorVOpen");
 				maniacStuck = false;

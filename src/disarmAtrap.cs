@@ -21,7 +21,6 @@ public class disarmAtrap : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void  Update (){
-		var t = true;
 		RaycastHit hit;
 		disarming = false;
 			
@@ -73,7 +72,7 @@ public class disarmAtrap : MonoBehaviour {
 
 		// The decrement is per frame, not per second: from 100 it takes 200 frames, about 3.3 s at
 		// 60 fps.
-		if(disarming == t && !disarmingDONE){
+		if(disarming && !disarmingDONE){
 			disarmPercent -= 0.5f;
 		}
 			

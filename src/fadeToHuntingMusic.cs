@@ -20,7 +20,6 @@ public class fadeToHuntingMusic : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void  Update (){
-		var t = true;
 		// All three hunters must have lost the player before the fade starts.
 		if(enemy1.GetComponent<AIfollow>().seePlayer == false && enemy2.GetComponent<AIfollow2>().seePlayer == false && enemy3.GetComponent<AIfollow3>().seePlayer == false){
 			huntingMusicPlaying = false;
@@ -34,7 +33,7 @@ public class fadeToHuntingMusic : MonoBehaviour {
 			GetComponent<AudioSource>().volume = GetComponent<AudioSource>().volume - 0.2f*Time.deltaTime;
 		}
 		
-		if(huntingMusicPlaying == t){
+		if(huntingMusicPlaying){
 			// The rise is fast, 1.3 per second, so silence to full takes about 0.8 s. Unity keeps
 			// the volume within 0 to 1.
 			GetComponent<AudioSource>().volume = GetComponent<AudioSource>().volume + 1.3f*Time.deltaTime;

@@ -20,7 +20,6 @@ public class fadingMusic : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void  Update (){
-		var t = true;
 		if(enemy1.GetComponent<AIfollow>().seePlayer == false && enemy2.GetComponent<AIfollow2>().seePlayer == false && enemy3.GetComponent<AIfollow3>().seePlayer == false){
 			huntingMusicPlaying = false;
 		}
@@ -29,7 +28,7 @@ public class fadingMusic : MonoBehaviour {
 		}
 		
 		// At these rates the two tracks cross-fade in opposite directions from the same test.
-		if(huntingMusicPlaying == t){
+		if(huntingMusicPlaying){
 			GetComponent<AudioSource>().volume = GetComponent<AudioSource>().volume - 0.2f*Time.deltaTime;
 		}
 		

@@ -64,10 +64,9 @@ public class healthSystem : MonoBehaviour
 	public virtual void  Start (){
 		health = 100;
 		healthMeter.texture = healthFull;
-		var a = 0;
-		var _color = bloodBorder.guiTexture.color;
-		_color.a = a;
-		bloodBorder.guiTexture.color = _color;
+		var borderColor = bloodBorder.guiTexture.color;
+		borderColor.a = 0;
+		bloodBorder.guiTexture.color = borderColor;
 		
 		playerStop = GameObject.Find("Main Camera");
 		// The camera script is looked up by name so it can be disabled when the player dies.
@@ -138,9 +137,8 @@ public class healthSystem : MonoBehaviour
 	
 	// Update is called once per frame
 	public virtual void  Update (){
-		var t = true;
 		// Starvation, which is set by the hunger system, drains health at healthSpeed per second.
-		if(utsvulten == t){
+		if(utsvulten){
 			health -= Time.deltaTime*healthSpeed;
 		}
 		
@@ -216,10 +214,9 @@ public class healthSystem : MonoBehaviour
 		 // The blood border fades by 0.01 × fadeBloodSpeed per frame after a spike hit sets it to
 		 // half opacity.
 		 if(bloodBorder.guiTexture.color.a > 0 && fadeBlood == false){
-		 	float a = bloodBorder.guiTexture.color.a - 0.01f*fadeBloodSpeed;
-		 	var _color = bloodBorder.guiTexture.color;
-			_color.a = a;
-			bloodBorder.guiTexture.color = _color;
+		 	var borderColor = bloodBorder.guiTexture.color;
+			borderColor.a -= 0.01f*fadeBloodSpeed;
+			bloodBorder.guiTexture.color = borderColor;
 		}
 
 		// The video offer shows once health reaches 55 or below, unless noMoreReward is set, and
@@ -236,10 +233,9 @@ public class healthSystem : MonoBehaviour
 		if(other.gameObject.tag == "spikPlatta"){
 			// A spike plate costs 40, so three hits kill from full health.
 			health -= 40;
-			float a = 0.5f;
-			var _color = bloodBorder.guiTexture.color;
-			_color.a = a;
-			bloodBorder.guiTexture.color = _color;
+			var borderColor = bloodBorder.guiTexture.color;
+			borderColor.a = 0.5f;
+			bloodBorder.guiTexture.color = borderColor;
 			AudioSource.PlayClipAtPoint(spikPlattaHitSound, transform.position);
 		}
 	}

@@ -17,21 +17,16 @@ public class maniac2Knife : MonoBehaviour
 
 	public virtual void OnTriggerEnter (Collider other)
 	{
-		bool @is = true;
-		
 		// A hit counts only while this maniac sees the player; each trigger entry costs 20 health.
-		if (other.gameObject.tag == "Player" && maniac2.GetComponent<AIfollow2>().PlayerVisible == @is)
+		if (other.gameObject.tag == "Player" && maniac2.GetComponent<AIfollow2>().PlayerVisible)
 		{
 			other.gameObject.GetComponent<healthSystem>().health = other.gameObject.GetComponent<healthSystem>().health - 20;
 			
-			float alpha = 0.5f;
 			// Color is a struct, so the copy's alpha is set to half and the whole colour is
 			// written back to the border.
 			Color borderColor = other.gameObject.GetComponent<healthSystem>().bloodBorder.guiTexture.color;
-			float assignedAlpha;
-			borderColor.a = assignedAlpha = alpha;
-			Color assignedColor;
-			other.gameObject.GetComponent<healthSystem>().bloodBorder.guiTexture.color = assignedColor = borderColor;
+			borderColor.a = 0.5f;
+			other.gameObject.GetComponent<healthSystem>().bloodBorder.guiTexture.color = borderColor;
 			AudioSource.PlayClipAtPoint(knifeHit, this.transform.position);
 		}
 	}

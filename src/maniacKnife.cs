@@ -17,22 +17,17 @@ public class maniacKnife : MonoBehaviour
 
 	public virtual void OnTriggerEnter (Collider other)
 	{
-		bool @is = true;
-		
 		// A hit counts only when this maniac sees the player; each entry into the trigger takes 20
 		// health.
-		if (other.gameObject.tag == "Player" && maniac.GetComponent<AIfollow>().PlayerVisible == @is)
+		if (other.gameObject.tag == "Player" && maniac.GetComponent<AIfollow>().PlayerVisible)
 		{
 			other.gameObject.GetComponent<healthSystem>().health = other.gameObject.GetComponent<healthSystem>().health - 20;
 			
-			float alpha = 0.5f;
 			// Color is copied by value, so the half alpha only shows once the edited copy is
 			// written back.
 			Color borderColor = other.gameObject.GetComponent<healthSystem>().bloodBorder.guiTexture.color;
-			float assignedAlpha;
-			borderColor.a = assignedAlpha = alpha;
-			Color assignedColor;
-			other.gameObject.GetComponent<healthSystem>().bloodBorder.guiTexture.color = assignedColor = borderColor;
+			borderColor.a = 0.5f;
+			other.gameObject.GetComponent<healthSystem>().bloodBorder.guiTexture.color = borderColor;
 			AudioSource.PlayClipAtPoint(knifeHit, this.transform.position);
 		}
 	}

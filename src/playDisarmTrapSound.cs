@@ -7,7 +7,6 @@ public class playDisarmTrapSound : MonoBehaviour {
 
 	// Use this for initialization
 	public virtual void  Start (){
-		AudioSource audioSource = GetComponent<AudioSource>();
 	}
 	
 	public virtual void play(){

@@ -22,9 +22,8 @@ public class playerStepBeartrap : MonoBehaviour {
 		if ((other.gameObject.tag == "Player") && (!trapActivated)) {
 			trapActivated = true;
 			player.GetComponent<healthSystem>().health =player.GetComponent<healthSystem>().health - 40;
-			float alphaLevel = 0.5f;
 			Color fadingColor = player.GetComponent<healthSystem>().bloodBorder.guiTexture.color;
-			fadingColor.a = alphaLevel;
+			fadingColor.a = 0.5f;
 			player.GetComponent<healthSystem>().bloodBorder.guiTexture.color = fadingColor;
 			this.animation.Play("activateTrap");
 			AudioSource.PlayClipAtPoint(bearTrap, transform.position);

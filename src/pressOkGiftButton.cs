@@ -23,9 +23,6 @@ public class pressOkGiftButton : MonoBehaviour {
 
 	// Update is called once per frame
 	public virtual void  Update () {
-	   // Compared against each gift flag; only flags set true by randomGift grant anything.
-	   bool  check = true;
-	   
 	   foreach (Touch touch in Input.touches ) { 
 		 if (touch.phase == TouchPhase.Ended) {
 			if (GetComponent<GUITexture>().HitTest( touch.position )) {
@@ -33,17 +30,17 @@ public class pressOkGiftButton : MonoBehaviour {
 			    EatButton.SetActive(true);
 			    AppleCounter.SetActive(true);
 			    // Adds 2 apples when the apple gift was drawn.
-			    if(randomGiftHolder.GetComponent<randomGift>().appleGift == check) {
+			    if(randomGiftHolder.GetComponent<randomGift>().appleGift) {
 				   appleHolder.GetComponent<EatApple>().appleCount = appleHolder.GetComponent<EatApple>().appleCount + 2;
 				   soundEffectsHolder.GetComponent<soundEffects>().pickUpApple();
 				} 
 				// Adds 2 coins when the coin gift was drawn.
-				if(randomGiftHolder.GetComponent<randomGift>().myntGift == check) {
+				if(randomGiftHolder.GetComponent<randomGift>().myntGift) {
 				   MyntHolder.GetComponent<myntCounter>().myntCount = MyntHolder.GetComponent<myntCounter>().myntCount + 2;
 				   soundEffectsHolder.GetComponent<soundEffects>().pickUpCoin();
 				} 
 				// The health gift sets health to 100 rather than adding to it.
-				if(randomGiftHolder.GetComponent<randomGift>().healthGift == check) {
+				if(randomGiftHolder.GetComponent<randomGift>().healthGift) {
 				   HealthHolder.GetComponent<healthSystem>().health = 100;
 				   soundEffectsHolder.GetComponent<soundEffects>().pickUpHealth();
 				}

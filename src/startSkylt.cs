@@ -29,13 +29,11 @@ public class startSkylt : MonoBehaviour {
 		// The loop ends before t reaches 1, so the last alpha set may stay slightly above
 		// endLevel.
 		while(t < 1.0){
-			var blend = Mathf.Lerp (startLevel, endLevel, t);
 			var c = startscreen.color;
-			c.a = blend;
+			c.a = Mathf.Lerp (startLevel, endLevel, t);
 			startscreen.color = c;
-			var blend1 = Mathf.Lerp (startLevel, endLevel, t);
 			var c1 = startscreenOk.color;
-			c1.a = blend1;
+			c1.a = Mathf.Lerp (startLevel, endLevel, t);
 			startscreenOk.color = c1;
 			yield return null;
 			t += Time.deltaTime * fadeBlackSpeed;

@@ -11,9 +11,8 @@ public class textInactivate : MonoBehaviour
 	/// </summary>
 	public virtual void Start ()
 	{
-		var tempPosY = -5.085385f;
 		var tempVectorPosY = transform.localPosition;
-		tempVectorPosY.y = tempPosY;
+		tempVectorPosY.y = -5.085385f;
 		transform.localPosition = tempVectorPosY;	
 		travelDown = true;
 	}
@@ -23,9 +22,8 @@ public class textInactivate : MonoBehaviour
 		if(travelDown == true)
 		{
 			// The sink is 0.001 per frame, so its speed depends on frame rate.
-			var tempPosY = transform.localPosition.y -0.001f;
 			var tempVectorPosY = transform.localPosition;
-			tempVectorPosY.y = tempPosY;
+			tempVectorPosY.y -= 0.001f;
 			transform.localPosition = tempVectorPosY;	
 		}
 	}
@@ -37,9 +35,8 @@ public class textInactivate : MonoBehaviour
 	public virtual IEnumerator timer()
 	{
 		yield return new WaitForSeconds (3);
-		var tempPosY = -5.085385f;
 		var tempVectorPosY = transform.localPosition;
-		tempVectorPosY.y = tempPosY;
+		tempVectorPosY.y = -5.085385f;
 		transform.localPosition = tempVectorPosY;	
 		gameObject.SetActive(false);
 	}

@@ -11,14 +11,12 @@ public class videoBox : MonoBehaviour
 	/// </summary>
 	public virtual void Start ()
 	{
-		var tempX = 0.5f; 
 		var tempVectorX = transform.localPosition; 
-		tempVectorX.x = tempX;  
+		tempVectorX.x = 0.5f;  
 		transform.localPosition = tempVectorX;	
 
-		var tempY = 0.5f; 
 		var tempVectorY = transform.localPosition; 
-		tempVectorY.y = tempY;  
+		tempVectorY.y = 0.5f;  
 		transform.localPosition = tempVectorY;	
 		
 		transform.localScale = new Vector3(0.2f, 0.33f, 1);
@@ -33,14 +31,12 @@ public class videoBox : MonoBehaviour
 	{
 		if(travelToPos == true)
 		{
-			var tempPosY = transform.localPosition.y +0.032f;
 			var tempVectorPosY = transform.localPosition;
-			tempVectorPosY.y = tempPosY;
+			tempVectorPosY.y += 0.032f;
 			transform.localPosition = tempVectorPosY;
 			
-			var tempPosX = transform.localPosition.x -0.016f;
 			var tempVectorPosX = transform.localPosition;
-			tempVectorPosX.x = tempPosX;
+			tempVectorPosX.x -= 0.016f;
 			transform.localPosition = tempVectorPosX;
 
 			transform.localScale = transform.localScale - new Vector3(0.003f, 0.008f, 0);
@@ -53,14 +49,12 @@ public class videoBox : MonoBehaviour
 			// This check also runs when not travelling, so it keeps the box pinned at the corner.
 			transform.localScale = new Vector3(0.11f, 0.18f, 1);
 
-			var tempPosXRight = 0.35f;
 			var tempVectorPosXRight = transform.localPosition;
-			tempVectorPosXRight.x = tempPosXRight;
+			tempVectorPosXRight.x = 0.35f;
 			transform.localPosition = tempVectorPosXRight;
 			
-			var tempPosYUp = 0.8f;
 			var tempVectorPosYUp = transform.localPosition;
-			tempVectorPosYUp.y = tempPosYUp;
+			tempVectorPosYUp.y = 0.8f;
 			transform.localPosition = tempVectorPosYUp;
 
 			travelToPos = false;
