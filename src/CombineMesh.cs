@@ -23,11 +23,11 @@ public class CombineMesh : MonoBehaviour
         }
         transform.GetComponent<MeshFilter>().mesh = new Mesh();
         transform.GetComponent<MeshFilter>().mesh.CombineMeshes(combine);
-        transform.localPosition = new Vector3 (0,0,0);
+        transform.localPosition = Vector3.zero;
         // Added after the merge so the collider takes the combined shape.
         gameObject.AddComponent (typeof(MeshCollider));
         // Undoes the deactivation the loop applied to this object.
-        transform.gameObject.SetActive(true);
+        gameObject.SetActive(true);
     }
     
     

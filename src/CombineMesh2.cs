@@ -22,9 +22,9 @@ public class CombineMesh2 : MonoBehaviour
         }
         transform.GetComponent<MeshFilter>().mesh = new Mesh();
         transform.GetComponent<MeshFilter>().mesh.CombineMeshes(combine);
-        transform.localPosition = new Vector3 (0,0,0);
+        transform.localPosition = Vector3.zero;
         // The loop deactivated this object as well, so it is switched back on.
-        transform.gameObject.SetActive(true);
+        gameObject.SetActive(true);
     }
     
     

@@ -59,35 +59,35 @@ public class OpenDoors : MonoBehaviour
 					// matching branch runs.
 					if ( hit.collider.gameObject.tag ==  "lockerdoorclosed"){
 						
-						AudioSource.PlayClipAtPoint (LockerDoorOpen, transform.transform.position);
+						AudioSource.PlayClipAtPoint (LockerDoorOpen, transform.position);
 						hit.collider.gameObject.GetComponent<Animation>().Play("LockerDoorOpen");
 						
 						
 					}
 					else if (hit.collider.gameObject.tag ==  "innerdoorHClosed"){
 						
-						AudioSource.PlayClipAtPoint (innerDoorOpen, transform.transform.position);
+						AudioSource.PlayClipAtPoint (innerDoorOpen, transform.position);
 						hit.collider.gameObject.GetComponent<Animation>().Play("InnerDoorHOpen");
 						
 						
 					}
 					else if (hit.collider.gameObject.tag ==  "innerdoorHOpen"){
 						
-						AudioSource.PlayClipAtPoint (innerDoorClose, transform.transform.position);
+						AudioSource.PlayClipAtPoint (innerDoorClose, transform.position);
 						hit.collider.gameObject.GetComponent<Animation>().Play("InnerDoorHClose");
 						
 						
 					}
 					else if (hit.collider.gameObject.tag ==  "innerdoorVClosed"){
 						
-						AudioSource.PlayClipAtPoint (innerDoorOpen, transform.transform.position);
+						AudioSource.PlayClipAtPoint (innerDoorOpen, transform.position);
 						hit.collider.gameObject.GetComponent<Animation>().Play("InnerDoorVOpen");
 						
 						
 					}
 					else if (hit.collider.gameObject.tag ==  "innerdoorVOpen"){
 						
-						AudioSource.PlayClipAtPoint (innerDoorClose, transform.transform.position);
+						AudioSource.PlayClipAtPoint (innerDoorClose, transform.position);
 						hit.collider.gameObject.GetComponent<Animation>().Play("InnerDoorVClose");
 						
 						
@@ -112,7 +112,7 @@ public class OpenDoors : MonoBehaviour
 						// NullReferenceException.
 						if ( hissKontroll.GetComponent<Hisskontroll>().HissBF ) {
 							
-							AudioSource.PlayClipAtPoint (hissDoorOpen, transform.transform.position);
+							AudioSource.PlayClipAtPoint (hissDoorOpen, transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorOpen");
 							
 						}
@@ -120,7 +120,7 @@ public class OpenDoors : MonoBehaviour
 					//HISSDÖRR1  -	Bottenvåningen
 					else if (hit.collider.gameObject.tag ==  "hissdoorBFopen"){
 						if ( hissKontroll.GetComponent<Hisskontroll>().HissBF ) {
-							AudioSource.PlayClipAtPoint (hissDoorClose, transform.transform.position);
+							AudioSource.PlayClipAtPoint (hissDoorClose, transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorClose");
 						}
 					}
@@ -129,7 +129,7 @@ public class OpenDoors : MonoBehaviour
 					else if (hit.collider.gameObject.tag ==  "hissdoorFL1closed"){
 						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 ) {
 							
-							AudioSource.PlayClipAtPoint (hissDoorOpen, transform.transform.position);
+							AudioSource.PlayClipAtPoint (hissDoorOpen, transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorOpen");
 							
 						}
@@ -137,7 +137,7 @@ public class OpenDoors : MonoBehaviour
 					//HISSDÖRR2  -	Plan 1
 					else if (hit.collider.gameObject.tag ==  "hissdoorFL1open"){
 						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 ) {
-							AudioSource.PlayClipAtPoint (hissDoorClose, transform.transform.position);
+							AudioSource.PlayClipAtPoint (hissDoorClose, transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorClose");
 						}
 					}
@@ -145,7 +145,7 @@ public class OpenDoors : MonoBehaviour
 					else if (hit.collider.gameObject.tag ==  "hissdoorFL2closed"){
 						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 ) {
 							
-							AudioSource.PlayClipAtPoint (hissDoorOpen, transform.transform.position);
+							AudioSource.PlayClipAtPoint (hissDoorOpen, transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorOpen");
 							
 						}
@@ -153,7 +153,7 @@ public class OpenDoors : MonoBehaviour
 					//HISSDÖRR3  -	Plan 2
 					else if (hit.collider.gameObject.tag ==  "hissdoorFL2open"){
 						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 ) {
-							AudioSource.PlayClipAtPoint (hissDoorClose, transform.transform.position);
+							AudioSource.PlayClipAtPoint (hissDoorClose, transform.position);
 							hit.collider.gameObject.GetComponent<Animation>().Play("HissDoorClose");
 						}
 					}
@@ -173,7 +173,7 @@ public class OpenDoors : MonoBehaviour
 							hissKnappPL2.renderer.material.color = Color.red;
 						}
 						
-						AudioSource.PlayClipAtPoint (hissButton, transform.transform.position);
+						AudioSource.PlayClipAtPoint (hissButton, transform.position);
 						
 						
 						// On the car's own floor the button only opens that floor's door, and
@@ -184,7 +184,7 @@ public class OpenDoors : MonoBehaviour
 								
 								hissDoorBF.animation.Play("HissDoorOpen");
 								
-								AudioSource.PlayClipAtPoint (hissDoorOpen, transform.transform.position);
+								AudioSource.PlayClipAtPoint (hissDoorOpen, transform.position);
 								
 							}	
 							
@@ -232,7 +232,7 @@ public class OpenDoors : MonoBehaviour
 							hissKnappPL2.renderer.material.color = Color.red;
 						}
 						
-						AudioSource.PlayClipAtPoint (hissButton, transform.transform.position);
+						AudioSource.PlayClipAtPoint (hissButton, transform.position);
 						
 						
 						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL1 ) {
@@ -240,7 +240,7 @@ public class OpenDoors : MonoBehaviour
 								
 								hissDoorPL1.animation.Play("HissDoorOpen");
 								
-								AudioSource.PlayClipAtPoint (hissDoorOpen, transform.transform.position);
+								AudioSource.PlayClipAtPoint (hissDoorOpen, transform.position);
 							}	
 							
 						}
@@ -283,7 +283,7 @@ public class OpenDoors : MonoBehaviour
 							hissKnappPL2.renderer.material.color = Color.green;
 						}
 						
-						AudioSource.PlayClipAtPoint (hissButton, transform.transform.position);
+						AudioSource.PlayClipAtPoint (hissButton, transform.position);
 						
 						
 						if ( hissKontroll.GetComponent<Hisskontroll>().HissPL2 ) {
@@ -291,7 +291,7 @@ public class OpenDoors : MonoBehaviour
 								
 								hissDoorPL2.animation.Play("HissDoorOpen");
 								
-								AudioSource.PlayClipAtPoint (hissDoorOpen, transform.transform.position);
+								AudioSource.PlayClipAtPoint (hissDoorOpen, transform.position);
 							}	
 							
 						}

@@ -27,7 +27,7 @@ public class PlayerHiding :MonoBehaviour
 			
 				 			
 		
-		door.gameObject.tag="lockerDoor";
+		door.tag="lockerDoor";
 		
 		}
 	
@@ -67,7 +67,7 @@ public class PlayerHiding :MonoBehaviour
 			
 				// Leaving restores the tag OpenDoors opens on tap, then plays the close animation
 				// and sound.
-				door.gameObject.tag="lockerdoorclosed";
+				door.tag="lockerdoorclosed";
 				
 				door.animation.Play("LockerDoorClose");
 				

@@ -100,9 +100,9 @@ public class PressLampButton : MonoBehaviour
 					{
 						// Flashlight mode: normal ambient light, a black background, and the enemy
 						// sight and follow ranges go back to 20.
-						RenderSettings.ambientLight = new Color(1f, 1f, 1f, 1f);
-						RenderSettings.fogColor = new Color(0f, 0f, 0f, 1);
-						Camera.main.backgroundColor = new Color(0f, 0f, 0f, 1);
+						RenderSettings.ambientLight = Color.white;
+						RenderSettings.fogColor = Color.black;
+						Camera.main.backgroundColor = Color.black;
 						spotlight.SetActive(true);
 						nightVision.SetActive(false);
 						lightOff = false;
@@ -160,8 +160,8 @@ public class PressLampButton : MonoBehaviour
 				// This runs after the toggle code, so in the same frame it overrides the colours
 				// set by a tap.
 				RenderSettings.ambientLight = new Color(0.118f, 0.118f, 0.118f, 1f);
-				RenderSettings.fogColor = new Color(0f, 0f, 0f, 1);
-				Camera.main.backgroundColor = new Color(0f, 0f, 0f, 1);
+				RenderSettings.fogColor = Color.black;
+				Camera.main.backgroundColor = Color.black;
 				nightVision.SetActive(false);
 				
 				ManiacEyeFW.GetComponent<EnemyEye>().eyeDistance = 7;
@@ -186,8 +186,8 @@ public class PressLampButton : MonoBehaviour
 			{
 				noBatteryFlashlight = true;
 				RenderSettings.ambientLight = new Color(0.118f, 0.118f, 0.118f, 1f);
-				RenderSettings.fogColor = new Color(0f, 0f, 0f, 1);
-				Camera.main.backgroundColor = new Color(0f, 0f, 0f, 1);
+				RenderSettings.fogColor = Color.black;
+				Camera.main.backgroundColor = Color.black;
 				spotlight.SetActive(false);
 				
 				ManiacEyeFW.GetComponent<EnemyEye>().eyeDistance = 7;

@@ -10,6 +10,6 @@ public class SaveSensitivityData : MonoBehaviour {
     public static float sliderValue;
     public void Awake () 
     {
-        GameObject.DontDestroyOnLoad(this.transform.gameObject);
+        GameObject.DontDestroyOnLoad(this.gameObject);
     }
 }

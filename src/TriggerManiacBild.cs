@@ -24,7 +24,7 @@ public class TriggerManiacBild : MonoBehaviour
 		if (other.gameObject.tag ==  "Player"){
 			maniacBild.animation.Play("ManiacBild");
 			
-			AudioSource.PlayClipAtPoint (scaryBild, transform.transform.position);
+			AudioSource.PlayClipAtPoint (scaryBild, transform.position);
 			
 			// Self-destruct makes the scare one-shot. PlayClipAtPoint makes its own temporary
 			// source, so the sound keeps playing.

@@ -300,14 +300,14 @@ public class timeInHouseCounter : MonoBehaviour
 					{
 					GameObject inst = (GameObject)Instantiate(bearTrap, SPobject1_7.transform.position, SPobject1_7.transform.rotation);
 					inst.transform.parent = SPobject1_7.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 2)
 					{
 					GameObject inst = (GameObject)Instantiate(apples, SPobject2_7.transform.position, SPobject2_7.transform.rotation);
 					inst.transform.parent = SPobject2_7.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 3)
@@ -323,7 +323,7 @@ public class timeInHouseCounter : MonoBehaviour
 					{
 					GameObject inst = (GameObject)Instantiate(surpriceBox, SPobject4_7.transform.position, SPobject4_7.transform.rotation);
 					inst.transform.parent = SPobject4_7.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 5)
@@ -348,14 +348,14 @@ public class timeInHouseCounter : MonoBehaviour
 					{
 					GameObject inst = (GameObject)Instantiate(bearTrap, SPobject1_13.transform.position, SPobject1_13.transform.rotation);
 					inst.transform.parent = SPobject1_13.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 2)
 					{
 					GameObject inst = (GameObject)Instantiate(apples, SPobject2_13.transform.position, SPobject2_13.transform.rotation);
 					inst.transform.parent = SPobject2_13.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 3)
@@ -369,7 +369,7 @@ public class timeInHouseCounter : MonoBehaviour
 					{
 					GameObject inst = (GameObject)Instantiate(surpriceBox, SPobject4_13.transform.position, SPobject4_13.transform.rotation);
 					inst.transform.parent = SPobject4_13.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 5)
@@ -394,14 +394,14 @@ public class timeInHouseCounter : MonoBehaviour
 					{
 					GameObject inst = (GameObject)Instantiate(bearTrap, SPobject1_27.transform.position, SPobject1_27.transform.rotation);
 					inst.transform.parent = SPobject1_27.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 2)
 					{
 					GameObject inst = (GameObject)Instantiate(apples, SPobject2_27.transform.position, SPobject2_27.transform.rotation);
 					inst.transform.parent = SPobject2_27.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 3)
@@ -415,7 +415,7 @@ public class timeInHouseCounter : MonoBehaviour
 					{
 					GameObject inst = (GameObject)Instantiate(surpriceBox, SPobject4_27.transform.position, SPobject4_27.transform.rotation);
 					inst.transform.parent = SPobject4_27.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 5)
@@ -440,14 +440,14 @@ public class timeInHouseCounter : MonoBehaviour
 					{
 					GameObject inst = (GameObject)Instantiate(bearTrap, SPobject1_33.transform.position, SPobject1_33.transform.rotation);
 					inst.transform.parent = SPobject1_33.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 2)
 					{
 					GameObject inst = (GameObject)Instantiate(apples, SPobject2_33.transform.position, SPobject2_33.transform.rotation);
 					inst.transform.parent = SPobject2_33.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 3)
@@ -461,7 +461,7 @@ public class timeInHouseCounter : MonoBehaviour
 					{
 					GameObject inst = (GameObject)Instantiate(surpriceBox, SPobject4_33.transform.position, SPobject4_33.transform.rotation);
 					inst.transform.parent = SPobject4_33.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 5)
@@ -486,14 +486,14 @@ public class timeInHouseCounter : MonoBehaviour
 					{
 					GameObject inst = (GameObject)Instantiate(bearTrap, SPobject1_41.transform.position, SPobject1_41.transform.rotation);
 					inst.transform.parent = SPobject1_41.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 2)
 					{
 					GameObject inst = (GameObject)Instantiate(apples, SPobject2_41.transform.position, SPobject2_41.transform.rotation);
 					inst.transform.parent = SPobject2_41.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 3)
@@ -507,7 +507,7 @@ public class timeInHouseCounter : MonoBehaviour
 					{
 					GameObject inst = (GameObject)Instantiate(surpriceBox, SPobject4_41.transform.position, SPobject4_41.transform.rotation);
 					inst.transform.parent = SPobject4_41.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 5)
@@ -533,14 +533,14 @@ public class timeInHouseCounter : MonoBehaviour
 					{
 					GameObject inst = (GameObject)Instantiate(bearTrap, SPobject1_52.transform.position, SPobject1_52.transform.rotation);
 					inst.transform.parent = SPobject1_52.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 2)
 					{
 					GameObject inst = (GameObject)Instantiate(apples, SPobject2_52.transform.position, SPobject2_52.transform.rotation);
 					inst.transform.parent = SPobject2_52.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 3)
@@ -554,7 +554,7 @@ public class timeInHouseCounter : MonoBehaviour
 					{
 					GameObject inst = (GameObject)Instantiate(surpriceBox, SPobject4_52.transform.position, SPobject4_52.transform.rotation);
 					inst.transform.parent = SPobject4_52.transform;
-					inst.transform.localScale = new Vector3(1, 1, 1);
+					inst.transform.localScale = Vector3.one;
 					}
 					
 					if (numberObject == 5)

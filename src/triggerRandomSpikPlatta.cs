@@ -19,7 +19,7 @@ public class triggerRandomSpikPlatta : MonoBehaviour
 		{
 		spikPlatta.animation.Play("SpikPlatta");
 		
-		AudioSource.PlayClipAtPoint(spikPlattaSound, this.transform.transform.position);
+		AudioSource.PlayClipAtPoint(spikPlattaSound, this.transform.position);
 		
 		StartCoroutine (destroyTrap());
 		// Turning off the trigger stops the player from firing it again while it waits to be

@@ -62,7 +62,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get { return (Transform) components[0]; } }
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
