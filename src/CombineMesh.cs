@@ -5,9 +5,6 @@ using UnityEngine;
 [RequireComponent(typeof(MeshRenderer))]
 public class CombineMesh : MonoBehaviour
 {
-    public CombineMesh () {
-    }
-    
     public virtual void  Start (){
 
         // This includes the object's own MeshFilter, so its old mesh is merged and the object
@@ -30,7 +27,4 @@ public class CombineMesh : MonoBehaviour
         gameObject.SetActive(true);
     }
     
-    
-    public virtual void  Main (){
-    }
 }

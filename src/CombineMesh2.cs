@@ -5,9 +5,6 @@ using UnityEngine;
 [RequireComponent(typeof(MeshFilter))]
 public class CombineMesh2 : MonoBehaviour
 {
-    public CombineMesh2 () {
-    }
-    
     public virtual void  Start (){
 
         // This includes the object's own MeshFilter, so its old mesh is merged too.
@@ -27,7 +24,4 @@ public class CombineMesh2 : MonoBehaviour
         gameObject.SetActive(true);
     }
     
-    
-    public virtual void  Main (){
-    }
 }

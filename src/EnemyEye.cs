@@ -47,8 +47,4 @@ public class EnemyEye : MonoBehaviour
 		
 	}
 	
-	public virtual void Main ()
-	{
-	}
-	
 }

@@ -47,8 +47,4 @@ public class EnemyEye2 : MonoBehaviour
 		
 	}
 	
-	public virtual void Main ()
-	{
-	}
-	
 }

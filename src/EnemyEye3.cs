@@ -47,8 +47,4 @@ public class EnemyEye3 : MonoBehaviour
 		
 	}
 	
-	public virtual void Main ()
-	{
-	}
-	
 }

@@ -37,8 +37,4 @@ public class EnemyLookLockerTrigger : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main ()
-	{
-	}
-	
 }

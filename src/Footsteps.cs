@@ -125,8 +125,4 @@ public class Footsteps : MonoBehaviour
 			}
 		}
 	}
-
-	public void Main ()
-	{
-	}
 }

@@ -32,8 +32,4 @@ public class HissDoorTrigger : MonoBehaviour
 			hissOK = false;
 		}
 	}
-
-	public void Main ()
-	{
-	}
 }

@@ -167,8 +167,4 @@ public class Hisskontroll : MonoBehaviour
 		hissKnappPL1.renderer.material.color = Color.red;
 		hissKnappPL2.renderer.material.color = Color.red;
 	}
-
-	public void Main ()
-	{
-	}
 }

@@ -7,9 +7,6 @@ using Heyzap;
 [System.Serializable]
 public class LoadVideos : MonoBehaviour
 {
-    public LoadVideos () {
-    }
-    
     public virtual void  Start (){
         HZVideoAd.Fetch ();
         HZIncentivizedAd.Fetch ();
@@ -20,8 +17,5 @@ public class LoadVideos : MonoBehaviour
     }
     
     public virtual void  Update (){
-    }
-    
-    public virtual void  Main (){
     }
 }

@@ -45,8 +45,4 @@ public class LockerDoorButton : MonoBehaviour
 	{
 		doorClosed = false;
 	}
-
-	public void Main ()
-	{
-	}
 }

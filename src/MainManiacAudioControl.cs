@@ -29,8 +29,4 @@ public class MainManiacAudioControl : MonoBehaviour
 		this.audio.clip = scream;
 		this.audio.Play();
 	}
-
-	public void Main ()
-	{
-	}
 }

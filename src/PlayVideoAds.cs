@@ -4,9 +4,6 @@ using Heyzap;
 [System.Serializable]
 public class PlayVideoAds : MonoBehaviour
 {
-    public PlayVideoAds () {
-    }
-    
     public virtual void  OnLevelWasLoaded ( int  level  ){
 
         if(level == 0){ //Level 0 is usually the first level in the build order.
@@ -28,7 +25,4 @@ public class PlayVideoAds : MonoBehaviour
         }
     }
     
-    
-    public virtual void  Main (){
-    }
 }

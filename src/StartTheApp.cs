@@ -4,9 +4,6 @@ using Heyzap;
 [System.Serializable]
 public class StartTheApp : MonoBehaviour
 {
-    public StartTheApp () {
-    }
-    
     public virtual void  Start (){
         // The SDK is started before fetching, so the fetches below come after this call.
         HeyzapAds.Start ("YOUR_HEYZAP_PUBLISHER_ID", 0);
@@ -18,8 +15,5 @@ public class StartTheApp : MonoBehaviour
     }
     
     public virtual void  Update (){
-    }
-    
-    public virtual void  Main (){
     }
 }

@@ -27,8 +27,4 @@ public class appleMonsterMun : MonoBehaviour
 			AudioSource.PlayClipAtPoint(monsterBite, this.transform.position);
 		}
 	}
-
-	public void Main ()
-	{
-	}
 }

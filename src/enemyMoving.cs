@@ -23,8 +23,4 @@ public class enemyMoving : MonoBehaviour
 			maniacMoving = true;
 		}
 	}
-
-	public void Main ()
-	{
-	}
 }

@@ -11,8 +11,4 @@ public class knappLjud : MonoBehaviour
 		// The clip plays at this object's position without needing an AudioSource here.
 		AudioSource.PlayClipAtPoint(knappljud, this.transform.position);
 	}
-
-	public void Main ()
-	{
-	}
 }

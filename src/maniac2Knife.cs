@@ -30,8 +30,4 @@ public class maniac2Knife : MonoBehaviour
 			AudioSource.PlayClipAtPoint(knifeHit, this.transform.position);
 		}
 	}
-
-	public void Main ()
-	{
-	}
 }

@@ -31,8 +31,4 @@ public class maniac3Knife : MonoBehaviour
 			AudioSource.PlayClipAtPoint(knifeHit, this.transform.position);
 		}
 	}
-
-	public void Main ()
-	{
-	}
 }

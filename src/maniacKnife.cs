@@ -31,8 +31,4 @@ public class maniacKnife : MonoBehaviour
 			AudioSource.PlayClipAtPoint(knifeHit, this.transform.position);
 		}
 	}
-
-	public void Main ()
-	{
-	}
 }

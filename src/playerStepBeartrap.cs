@@ -38,5 +38,4 @@ public class playerStepBeartrap : MonoBehaviour {
 		yield return new WaitForSeconds(20);
 		Destroy(this.gameObject);
 	}
-	public virtual void  Main (){}
 }

@@ -46,5 +46,4 @@ public class pressBackButton : MonoBehaviour {
 		}
 		
 	}
-	public virtual void  Main (){}
 }

@@ -27,8 +27,4 @@ public class pressHowButton : MonoBehaviour
 			}
 		}
 	}
-
-	public void Main ()
-	{
-	}
 }

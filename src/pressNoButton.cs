@@ -48,5 +48,4 @@ public class pressNoButton : MonoBehaviour {
 	   }
 		
 	}
-	public virtual void  Main (){}
 }

@@ -45,5 +45,4 @@ public class pressNoReward : MonoBehaviour {
 	   }
 		
 	}
-	public virtual void  Main (){}
 }

@@ -27,8 +27,4 @@ public class pressOkButton : MonoBehaviour
 			}
 		}
 	}
-
-	public void Main ()
-	{
-	}
 }

@@ -54,5 +54,4 @@ public class pressOkGiftButton : MonoBehaviour {
 	   }
 		
 	}
-	public virtual void  Main (){}
 }

@@ -35,5 +35,4 @@ public class pressOkNetworkProb : MonoBehaviour {
 	   }
 		
 	}
-	public virtual void  Main (){}
 }

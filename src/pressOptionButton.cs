@@ -34,5 +34,4 @@ public class pressOptionButton : MonoBehaviour {
 	   }
 		
 	}
-	public virtual void  Main (){}
 }

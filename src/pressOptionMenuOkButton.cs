@@ -34,5 +34,4 @@ public class pressOptionMenuOkButton : MonoBehaviour {
 	   }
 		
 	}
-	public virtual void  Main (){}
 }

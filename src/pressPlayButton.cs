@@ -31,8 +31,4 @@ public class pressPlayButton : MonoBehaviour
 			}
 		}
 	}
-
-	public void Main ()
-	{
-	}
 }

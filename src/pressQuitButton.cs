@@ -21,8 +21,4 @@ public class pressQuitButton : MonoBehaviour
 			}
 		}
 	}
-
-	public void Main ()
-	{
-	}
 }

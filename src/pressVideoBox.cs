@@ -21,9 +21,6 @@ public class pressVideoBox : MonoBehaviour
     public GameObject optionButton;
     public bool boxready;   
     
-    public pressVideoBox () {
-    }
-    
     /// <summary>
     /// Touches are ignored for the first two seconds of scaled game time.
     /// </summary>
@@ -86,7 +83,4 @@ public class pressVideoBox : MonoBehaviour
     }
     }
     
-    
-    public virtual void  Main (){
-    }
 }

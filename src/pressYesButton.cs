@@ -24,5 +24,4 @@ public class pressYesButton : MonoBehaviour {
 	   }
 		
 	}
-	public virtual void  Main (){}
 }

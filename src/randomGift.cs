@@ -35,5 +35,4 @@ public class randomGift : MonoBehaviour {
 	   }
 		
 	}
-	public virtual void  Main (){}
 }

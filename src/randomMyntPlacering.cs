@@ -56,5 +56,4 @@ public class randomMyntPlacering : MonoBehaviour {
 	   randomNumber = Random.Range(1,4);
 	   randomOnOff = false;
 	}
-	public virtual void  Main (){}
 }

@@ -26,5 +26,4 @@ public class safetyHissFloor : MonoBehaviour {
 		player.transform.position = new Vector3(0.0844726f,1.353897f,5.861212f);
 		
 	}
-	public virtual void  Main (){}
 }

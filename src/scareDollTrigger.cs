@@ -23,5 +23,4 @@ public class scareDollTrigger : MonoBehaviour {
 			
 		}
 	}
-	public virtual void  Main (){}
 }

@@ -27,8 +27,4 @@ public class showBestTime : MonoBehaviour
 	public void Update ()
 	{
 	}
-
-	public void Main ()
-	{
-	}
 }

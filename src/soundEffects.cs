@@ -76,5 +76,4 @@ public class soundEffects : MonoBehaviour {
 	public virtual void buttonClick (){
 	   this.GetComponent<AudioSource>().PlayOneShot(ButtonClick);
 	}
-	public virtual void  Main (){}
 }

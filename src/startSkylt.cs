@@ -82,5 +82,4 @@ public class startSkylt : MonoBehaviour {
 		
 		startscreendisable.SetActive(false);
 	}
-	public virtual void  Main (){}
 }
