@@ -49,11 +49,11 @@ public class OpenDoors : MonoBehaviour
 		// the same frame.
 		for (var i = 0; i < Input.touchCount; ++i) {
 			if (Input.GetTouch(i).phase == TouchPhase.Began) {
-				var Ray= Camera.main.ScreenPointToRay (Input.GetTouch(i).position);
+				var ray = Camera.main.ScreenPointToRay (Input.GetTouch(i).position);
 				
 				// Only colliders within 3 units of the camera respond. A tap that hits nothing
 				// does nothing.
-				if (Physics.Raycast(Ray,out hit,3)){
+				if (Physics.Raycast(ray,out hit,3)){
 					// Tags carry the door state. A closed tag plays the open animation and an open
 					// tag the close one. Matching is exact and case-sensitive, and only the first
 					// matching branch runs.

@@ -23,12 +23,12 @@ public class checkBeartrap : MonoBehaviour
 		if (this.transform.childCount == 0 && noBeartrap==false){
 			print ("No MYNT!!");
 			noBeartrap=true;
-			StartCoroutine(Mynttimer());
+			StartCoroutine(Beartraptimer());
 		}
 	}
 	
 	
-  public IEnumerator Mynttimer() { 
+  public IEnumerator Beartraptimer() { 
 		  
 		yield return new WaitForSeconds (100);
 		GameObject beartrapObject = (GameObject)Instantiate (newBeartrap, BearTrapSpawnPoint.transform.position, BearTrapSpawnPoint.transform.rotation);

@@ -26,12 +26,12 @@ public class checkScareDoll : MonoBehaviour
 		if (this.transform.childCount == 0 && noScareDoll==false){
 			print ("No MYNT!!");
 			noScareDoll=true;
-			StartCoroutine(Mynttimer());
+			StartCoroutine(ScareDolltimer());
 		}
 	}
 	
 	
-  public IEnumerator Mynttimer() { 
+  public IEnumerator ScareDolltimer() { 
 		  
 		yield return new WaitForSeconds (100);
 		GameObject ScareDollObject = (GameObject)Instantiate (newScareDoll, ScareDollSpawnPoint.transform.position, ScareDollSpawnPoint.transform.rotation);

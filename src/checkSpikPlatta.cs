@@ -22,12 +22,12 @@ public class checkSpikPlatta : MonoBehaviour
 		if (this.transform.childCount == 0 && noSpikPlatta==false){
 			print ("No MYNT!!");
 			noSpikPlatta=true;
-			StartCoroutine(Mynttimer());
+			StartCoroutine(SpikPlattatimer());
 		}
 	}
 	
 	
-  public IEnumerator Mynttimer() { 
+  public IEnumerator SpikPlattatimer() { 
 		  
 		// Ten times shorter than the bear-trap and doll spawners' 100 s.
 		yield return new WaitForSeconds (10);

@@ -6,8 +6,7 @@ public class openHissDoor : MonoBehaviour
 	public AudioClip hissDoorOpen;
 	
 	/// <summary>
-	/// Plays the hiss clip at the door. It has no callers in this code, so it is likely called from
-	/// outside it.
+	/// Plays the hiss clip at the door. OpenDoors calls it when the car has arrived and the door opens.
 	/// </summary>
 	public virtual void hissDoorLjud () => AudioSource.PlayClipAtPoint(hissDoorOpen, transform.position);
 }

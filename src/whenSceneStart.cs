@@ -10,8 +10,8 @@ public class whenSceneStart : MonoBehaviour
 	/// </summary>
 	public virtual void Start ()
 	{
-		GameObject gameObject = GameObject.Find("Main Camera"); 	
-		CameraFollowExample customScript =  gameObject.GetComponent<CameraFollowExample>(); 
+		GameObject mainCamera = GameObject.Find("Main Camera"); 	
+		CameraFollowExample customScript =  mainCamera.GetComponent<CameraFollowExample>(); 
 		
 		// Below 10 counts as unset, and defaults of 150 and 75 are used.
 		if(SaveSensitivityData.sliderValue < 10)
