@@ -20,7 +20,7 @@ public class EnemyEye2 : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		var hit = default(RaycastHit);
+		RaycastHit hit;
 		
 		Vector3 forward = transform.TransformDirection(Vector3.forward);
 		Debug.DrawRay(transform.position, forward * eyeDistance, Color.red);

@@ -24,7 +24,7 @@ public class EnemyMonsterEye4 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		RaycastHit hitInfo = default(RaycastHit);
+		RaycastHit hitInfo;
 		Vector3 forward = transform.TransformDirection(Vector3.forward);
 		Debug.DrawRay(transform.position, forward * eyeDistance, Color.red);
 		// The ray only counts while the robot is alive; eyeDistance sets its length in world

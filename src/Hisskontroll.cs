@@ -32,7 +32,7 @@ public class Hisskontroll : MonoBehaviour
 			// in this order wins.
 			if (this.GetComponent<Animation>().IsPlaying("HissUppPL1"))
 			{
-				StartCoroutine_Auto(hissOnPL1());
+				StartCoroutine(hissOnPL1());
 				HissPL1 = false;
 				HissPL2 = false;
 				HissBF = false;
@@ -43,7 +43,7 @@ public class Hisskontroll : MonoBehaviour
 			{
 				if (this.GetComponent<Animation>().IsPlaying("HissUppPL2"))
 				{
-					StartCoroutine_Auto(hissOnPL2());
+					StartCoroutine(hissOnPL2());
 					HissPL2 = false;
 					HissPL1 = false;
 					HissBF = false;
@@ -54,7 +54,7 @@ public class Hisskontroll : MonoBehaviour
 				{
 					if (this.GetComponent<Animation>().IsPlaying("HissNerPL1"))
 					{
-						StartCoroutine_Auto(hissOnPL1());
+						StartCoroutine(hissOnPL1());
 						HissPL1 = false;
 						HissPL2 = false;
 						HissBF = false;
@@ -65,7 +65,7 @@ public class Hisskontroll : MonoBehaviour
 					{
 						if (this.GetComponent<Animation>().IsPlaying("HissNerBV"))
 						{
-							StartCoroutine_Auto(hissOnBF());
+							StartCoroutine(hissOnBF());
 							HissBF = false;
 							HissPL2 = false;
 							HissPL1 = false;
@@ -76,7 +76,7 @@ public class Hisskontroll : MonoBehaviour
 						{
 							if (this.GetComponent<Animation>().IsPlaying("HissUppBVtillPL2"))
 							{
-								StartCoroutine_Auto(hissOnBFtillPL2());
+								StartCoroutine(hissOnBFtillPL2());
 								HissBF = false;
 								HissPL2 = false;
 								HissPL1 = false;
@@ -87,7 +87,7 @@ public class Hisskontroll : MonoBehaviour
 							{
 								if (this.GetComponent<Animation>().IsPlaying("HissNerPL2tillBV"))
 								{
-									StartCoroutine_Auto(hissOnPL2tillBV());
+									StartCoroutine(hissOnPL2tillBV());
 									HissBF = false;
 									HissPL2 = false;
 									HissPL1 = false;

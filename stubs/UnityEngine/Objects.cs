@@ -200,11 +200,6 @@ namespace UnityEngine
 			return Engine.StartCoroutine(this, routine);
 		}
 
-		public Coroutine StartCoroutine_Auto (IEnumerator routine)
-		{
-			return StartCoroutine(routine);
-		}
-
 		public static void print (object message)
 		{
 			Debug.Log(message);
