@@ -24,7 +24,6 @@ public class HissButtons : MonoBehaviour
 	public void Update () 
 	{
 		RaycastHit hitLocation;
-		hitLocation = new RaycastHit ();
 
         for (int i = 0; i < Input.touchCount; i++) { //Checks if anything was touched and if it was a HissButton
             // Only the first frame of a touch counts, so holding a finger down presses a button

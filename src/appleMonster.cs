@@ -679,7 +679,6 @@ public class appleMonster : MonoBehaviour
 
         if (huntApple == true)
         {
-            hit = new RaycastHit();
 
             Vector3 fwd = yellowRay1.transform.TransformDirection(Vector3.forward);
             fwdDoor = yellowRay2.transform.TransformDirection(Vector3.forward);
